@@ -1,0 +1,208 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+public class PlayerSelectMarker : MonoBehaviour
+{
+    private Player _player;
+
+    public Text _playerNameText;
+    public Text _playerRatingText;
+    public Text _posName;
+
+    public Slider _fitnessSlider;
+
+    private PlayerDropZone _currentDropZone;
+
+    private SelectionState _state;
+
+    TeamSelection_Panel _selectionPanel;
+
+    public Avatar _avatar;
+
+    public void SetSelectionState(SelectionState newState)
+    {
+        _state = newState;
+
+        if(_player == null)
+        {
+            return;
+        }
+
+        if(_player.Position == PlayerValues.Position.Goalkeeper)
+        {
+            _avatar.SetPlayerClothes((int)PlayerColors.Shirts.GK, Color.gray, Color.white);
+        }
+        else
+        {
+            switch(_state)
+            {
+                case SelectionState.StartingEleven:
+                    _avatar.SetPlayerClothes(_player.GetKitStyle(), _player.GetKitColor(1), _player.GetKitColor(2));
+                    break;
+                case SelectionState.Substitute:
+                    _avatar.SetPlayerClothes((int)PlayerColors.Shirts.Sub, _player.GetKitColor(1), _player.GetKitColor(2));
+                    break;
+                case SelectionState.Unpicked:
+                    _avatar.SetPlayerClothes((int)PlayerColors.Shirts.Spare, _player.GetKitColor(1), _player.GetKitColor(2));
+                    break;
+            }
+        }
+    }
+
+    public SelectionState GetSelectionState()
+    {
+        return _state;
+    }
+
+    public void SetDropZone(PlayerDropZone dropZone)
+    {
+        _currentDropZone = dropZone;
+    }
+
+    public void ClearZone()
+    {
+        if(_currentDropZone != null)
+        {
+            _currentDropZone.ClearMarker();
+            _currentDropZone = null;
+        }
+    }
+
+    public PlayerDropZone GetDropZone()
+    {
+        return _currentDropZone;
+    }
+
+    public void SetPlayer(Player player, TeamSelection_Panel selectionPanel)
+    {
+        _player = player;
+
+        _avatar.SetFromSeed(_player._avatarID);
+
+        if(_player.Position == PlayerValues.Position.Goalkeeper)
+        {
+            _avatar.SetPlayerClothes((int)PlayerColors.Shirts.GK, Color.gray, Color.white);
+        }
+        else
+        {
+            _avatar.SetPlayerClothes(player.GetKitStyle(), player.GetKitColor(1), player.GetKitColor(2));
+        }
+        
+        _playerNameText.text = player.PlayerName;
+        _posName.text = player.Position.ToString();
+        _playerRatingText.text = player.GetRoundedOverallRating().ToString();
+        _fitnessSlider.value = _player.Fitness / 100f;
+
+        _fitnessSlider.fillRect.GetComponent<Image>().color = new Color(Mathf.Min(2.25f - (_fitnessSlider.value * 2), 1f), Mathf.Min((_fitnessSlider.value - 0.3f) / 0.7f, 1f), 0f);
+
+        _selectionPanel = selectionPanel;
+    }
+
+    public Player GetPlayer()
+    {
+        return _player;
+    }
+
+    bool dragging = false;
+
+    Transform prevParent;
+
+    public void OnDrag()
+    {
+        if(!dragging)
+        {
+            dragging = true;
+            prevParent = this.gameObject.transform.parent;
+            _selectionPanel.PlayerGrabbed(this);
+        }
+        Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        pos.z = -1;
+
+        transform.position = pos;
+    }
+
+    public void PlayerDropped()
+    {
+        PointerEventData d = new PointerEventData(EventSystem.current);
+        d.position = Input.mousePosition;
+        List<RaycastResult> results = new List<RaycastResult>();
+        EventSystem.current.RaycastAll(d, results);
+
+        bool moved = false;
+        if(results.Count > 0)
+        {
+            for(int i = 0; i < results.Count; i++)
+            {
+                if(results[i].gameObject == this.gameObject)
+                {
+                    continue;
+                }
+
+                if(results[i].gameObject.tag == "PlayerDropZone" ||
+                    results[i].gameObject.tag == "SubsDropZone" ||
+                    results[i].gameObject.tag == "UnpickedDropZone")
+                {
+                    for(int j = 0; j < results.Count; j++)
+                    {
+                        if (results[j].gameObject == this.gameObject)
+                        {
+                            continue;
+                        }
+
+                        if (results[j].gameObject.tag == "PlayerMarker")
+                        {
+                            if(results[j].gameObject != this.gameObject)
+                            {
+                                _selectionPanel.SwitchMarkers(this, results[j].gameObject.GetComponent<PlayerSelectMarker>());
+                                moved = true;
+                                break;
+                            }
+                        }
+                    }
+
+                    if(!moved)
+                    {
+                        switch(results[i].gameObject.tag)
+                        {
+                            case "PlayerDropZone":
+                                PlayerDropZone dz1 = results[i].gameObject.GetComponent<PlayerDropZone>();
+                                if(dz1 != null)
+                                {
+                                    _selectionPanel.MoveToActive(this, dz1);
+                                }
+                                moved = true;
+                                break;
+                            case "SubsDropZone":
+                                PlayerDropZone dz2 = results[i].gameObject.GetComponent<PlayerDropZone>();
+                                if(dz2 != null)
+                                {
+                                    _selectionPanel.MoveToSubs(this, dz2);
+                                }
+                                moved = true;
+                                break;
+                            case "UnpickedDropZone":
+                                _selectionPanel.MoveToUnpicked(this);
+                                moved = true;
+                                break;
+                        }
+                    }
+                }
+                else
+                {
+                    this.transform.localPosition = Vector3.zero;
+                }
+            }
+        }
+
+        dragging = false;
+
+        if(!moved && prevParent != null)
+        {
+            this.gameObject.transform.parent = prevParent;
+            this.gameObject.transform.localPosition = Vector3.zero;
+            prevParent = null;
+        }
+    }
+}

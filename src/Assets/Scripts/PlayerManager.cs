@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PlayerManager
+{
+	public PlayerManager()
+	{
+
+	}	
+}

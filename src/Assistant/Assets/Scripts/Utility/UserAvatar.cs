@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[RequireComponent(typeof(Avatar))]
+public class UserAvatar : MonoBehaviour 
+{
+	// Use this for initialization
+	void Start () 
+	{
+		GetComponent<Avatar>().SetFromSeed( DataManager.Instance.CurrentUser.avatar );
+	}
+}

@@ -1,0 +1,49 @@
+public class MelriLio_Enums
+{
+	public enum AD_PLACEMENTS
+	{
+		STARTUP,
+		DEFAULT,
+		COUNT
+	}
+
+	public enum GAMECONFIG_DATA
+	{
+		AD_PROVIDERS,
+		MOREGAMES_PROVIDER,
+		BANNER_PROVIDER,
+		FB_APP_AK,
+		MIN_AD_DIST,
+		LIVES_REGEN_CAP,
+		NUMTYPES
+	}
+
+	public enum GAMEUSER_DATA
+	{
+		NUMTYPES
+	}
+
+	public enum PRODUCT_ID
+	{
+		LIVES_20,
+		LIVES_50,
+		LIVES_100,
+		LIVES_150,
+		LIVES_200,
+		CHAR_OGRE,
+		CHAR_WILLY,
+		CHAR_DRACULA,
+		CHAR_POPSTAR,
+		CHAR_ELSIE,
+		CHAR_MRPOTATO,
+		CHAR_ACTRESS,
+		CHAR_CHICKENMAN,
+		CHAR_DRAGONMAN
+	}
+
+	public enum SFX
+	{
+		buttonclick,
+		COUNT
+	}
+}

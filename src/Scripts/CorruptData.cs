@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CorruptData : BasePanel {
+
+    public void RestartPressed()
+    {
+        DataManager.Instance.RestartLoadProcess();
+        Dismiss();
+    }
+
+}

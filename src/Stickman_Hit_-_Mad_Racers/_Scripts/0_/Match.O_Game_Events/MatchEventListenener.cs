@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Match event listenener. 
+/// </summary>
+public class MatchEventListenener {
+
+	public MatchEventListenener()
+	{
+		
+	}
+}
