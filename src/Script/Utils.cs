@@ -49,7 +49,7 @@ public static class Utils
 		return (I2.Loc.ScriptLocalization.CurrencySymbol + price.ToString("0.00"));
 	}
 	
-	public static int ToBigInt(float value)
+	public static int ToBigInt(this float value)
 	{
 		return (int)(value * 100);
 	}

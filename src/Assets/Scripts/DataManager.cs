@@ -6,7 +6,6 @@ using System;
 using System.Globalization;
 using System.Linq;
 using Newtonsoft.Json;
-using SampleClassLibrary;
 using I2.Loc;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using EnumStructNamespace;
 
 using System;
 using System.Collections;
@@ -8,7 +7,6 @@ using UnityEngine;
 
 using UnityEngine.SceneManagement;
 
-using TickerTapePanel;
 using I2.Loc;
 
 public class GameManager : MonoBehaviour

@@ -1,12 +1,13 @@
 using I2.Loc;
 using Newtonsoft.Json;
-using SampleClassLibrary;
 using System;
 using UnityEngine;
 
 [JsonObject(MemberSerialization.OptIn)]
 public class Player : IListData
 {
+    public const int YOUTH_TEAM_CLUB_ID = -10;
+    public static class PlayerColor { public const int Shirt = 1, Trim = 2; }
     #region Member Data
     //-------------------------------
     //Member Data
@@ -960,7 +961,7 @@ public class Player : IListData
         ApplyFitnessChange(_fitnessDecrement);
     }
 
-    public float GetGoalkeeping(bool withMods)
+    public float GetGoalkeeping(bool withMods = false)
     {
         return GetGoalkeeping(withMods, 1);
     }
@@ -976,7 +977,7 @@ public class Player : IListData
         }
     }
 
-    public float GetDefense(bool withMods)
+    public float GetDefense(bool withMods = false)
     {
         return GetDefense(withMods, 1);
     }
@@ -992,7 +993,7 @@ public class Player : IListData
         }
     }
 
-    public float GetPossession(bool withMods)
+    public float GetPossession(bool withMods = false)
     {
         return GetPossession(withMods, 1);
     }
@@ -1008,7 +1009,7 @@ public class Player : IListData
         }
     }
 
-    public float GetAttacking(bool withMods)
+    public float GetAttacking(bool withMods = false)
     {
         return GetAttacking(withMods, 1);
     }
@@ -1024,7 +1025,7 @@ public class Player : IListData
         }
     }
 
-    public float GetFinishing(bool withMods)
+    public float GetFinishing(bool withMods = false)
     {
         return GetFinishing(withMods, 1);
     }

@@ -43,7 +43,7 @@ public static class StaffTransferMarket
 		openPlayerBids[staff.StaffID].numBids++;
 	}
 
-	public static void PlayerWagesProposed(Staff staff, bool rejectedOutright)
+	public static void PlayerWagesProposed(Staff staff, bool rejectedOutright = false)
 	{
 		if(!openPlayerBids.ContainsKey(staff.StaffID))
 		{

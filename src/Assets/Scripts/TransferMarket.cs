@@ -1,6 +1,4 @@
 using Newtonsoft.Json;
-using SampleClassLibrary;
-using Dalravik.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -382,7 +380,7 @@ public static class TransferMarket
         return offersMadeToday >= maxDailyOffers;
     }
 
-    public static void PlayerWagesProposed(Player player, bool rejectedOutright)
+    public static void PlayerWagesProposed(Player player, bool rejectedOutright = false)
     {
         if (!openPlayerBids.ContainsKey(player.PlayerID))
         {

@@ -92,7 +92,7 @@ public class ConstructionController
 {
     private static List<ConstructionJob> activeJobs = new List<ConstructionJob>();
 
-    public static ConstructionJob BeginNewConstructionJob(Club club, ConstructionType type, int newLevel, int cost, bool expedited = false, int upgradeNumber = 1)
+    public static ConstructionJob BeginNewConstructionJob(Club club, ConstructionType type, int newLevel, int cost = 0, bool expedited = false, int upgradeNumber = 1)
     {
         ConstructionJob newJob = new ConstructionJob(club.ClubID, type, GetDefaultJobDuration(type, newLevel, expedited, club.GetStadiumTier(), upgradeNumber), newLevel, expedited);
         DataManager.Instance.CurrentUser.RegisterConstructionJob(newJob);
@@ -222,7 +222,7 @@ public class ConstructionController
         }
     }
 
-    public static int GetDefaultJobDuration(ConstructionType type, int newLevel, bool expedited, int stadiumLevel = 1, int increaseAmount = 1)
+    public static int GetDefaultJobDuration(ConstructionType type, int newLevel, bool expedited = false, int stadiumLevel = 1, int increaseAmount = 1)
     {
         int duration = 0;
 

@@ -24,7 +24,7 @@ public class MatchPlayerDisplay : MonoBehaviour {
 
         _avatar.SetFromSeed(_player._avatarID);
 
-        if (_player.Position == PlayerPosition.Keeper)
+        if (_player.Position == PlayingPosition.GK)
         {
             _avatar.SetPlayerClothes(2, Color.gray, Color.white);
         }

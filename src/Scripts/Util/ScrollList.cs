@@ -295,7 +295,7 @@ public class ScrollList : MonoBehaviour
         }
     }
 
-    public void ClearList(bool destroyItems)
+    public void ClearList(bool destroyItems = true)
     {
         if (destroyItems)
         {

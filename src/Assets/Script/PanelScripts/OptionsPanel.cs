@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Xml.Serialization;
-using DoozyUI;
 using I2.Loc;
 
 public class OptionsPanel : BasePanel

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using DoozyUI;
 using I2.Loc;
 
 public class PlayerInfo_Panel : BasePanel

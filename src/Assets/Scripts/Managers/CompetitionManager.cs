@@ -4300,6 +4300,8 @@ public static class CompetitionManager
 		}
 	}
 
+	public static class RevenueType { public const int Neutral = 2; }
+
 	//the revenue type of the give fixture, decides if a cup final picture will be displayed when the result is shown
 	public static int GetRevenueType(Fixture f)
 	{

@@ -143,7 +143,7 @@ public class MatchSquad
     /// </summary>
     /// <param name="withMods">If true, gets the rating with in match modifiers ie fatigue</param>
     /// <returns></returns>
-    public float GetDefensiveRating(bool withMods, bool useDefTactic)
+    public float GetDefensiveRating(bool withMods, bool useDefTactic = true)
     {
         if (!_initialised)
             return 0;
@@ -178,7 +178,7 @@ public class MatchSquad
         return (defenseRating / maxRating) * ((maxRating + 20) / 30.0603f);
     }
 
-    public float GetMidRating(bool withMods, bool useMentality)
+    public float GetMidRating(bool withMods, bool useMentality = true)
     {
         if (!_initialised)
             return 0;
@@ -214,7 +214,7 @@ public class MatchSquad
         return (possessionRating / maxRating) * ((maxRating + 20) / 31.70238f);
     }
 
-    public float GetAttackRating(bool withMods, bool useMentality)
+    public float GetAttackRating(bool withMods, bool useMentality = true)
     {
         if (!_initialised)
             return 0;

@@ -31,7 +31,7 @@ public static class YouthManager
         }
     }
 
-    public static void GenerateNewYouth(bool overwrite)
+    public static void GenerateNewYouth(bool overwrite = false)
     {
         Club myClub = GameManager.Instance.GetMyClub();
         if (myClub == null)

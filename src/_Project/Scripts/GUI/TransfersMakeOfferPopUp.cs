@@ -467,7 +467,7 @@ public class TransfersMakeOfferPopUp : BasePanel
         }
     }
 
-    public static void SendAcceptableOffer(Player player, int actualOffer, bool firstBid, NotificationPopUp notification = null)
+    public static void SendAcceptableOffer(Player player, int actualOffer, bool firstBid = false, NotificationPopUp notification = null)
     {
         bool attractToFirstTeam = player.IsPlayerAttractedToClub(GameManager.Instance.GetMyClub());
         if (attractToFirstTeam)

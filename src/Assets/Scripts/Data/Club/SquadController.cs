@@ -1815,7 +1815,7 @@ public class SquadController
         }
     }
 
-    public void Hire(Player hiree, int wage, int fee, int term = -1)
+    public void Hire(Player hiree, int wage, int fee = 0, int term = -1)
     {
 
         Club prevClub = hiree.GetClub();

@@ -61,7 +61,7 @@ public class PlayerChangeMarker : MonoBehaviour
             return;
         }
 
-        if (_player.Position == PlayerValues.Position.Goalkeeper)
+        if (_player.Position == PlayingPosition.GK)
         {
             _avatar.SetPlayerClothes((int)PlayerColors.Shirts.GK, Color.gray, Color.white);
         }
@@ -141,7 +141,7 @@ public class PlayerChangeMarker : MonoBehaviour
 
         _avatar.SetFromSeed(_player._avatarID);
 
-        if(_player.Position == PlayerValues.Position.Goalkeeper)
+        if(_player.Position == PlayingPosition.GK)
         {
             _avatar.SetPlayerClothes((int)PlayerColors.Shirts.GK, Color.gray, Color.white);
         }

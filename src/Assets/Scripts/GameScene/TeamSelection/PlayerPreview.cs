@@ -13,7 +13,7 @@ public class PlayerPreview : MonoBehaviour {
 
         _avatar.SetFromSeed(player._avatarID);
 
-        if (player.Position == PlayerValues.Position.Goalkeeper)
+        if (player.Position == PlayingPosition.GK)
         {
             _avatar.SetPlayerClothes((int)PlayerColors.Shirts.GK, Color.gray, Color.white);
         }

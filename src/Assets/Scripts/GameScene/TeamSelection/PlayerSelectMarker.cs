@@ -30,7 +30,7 @@ public class PlayerSelectMarker : MonoBehaviour
             return;
         }
 
-        if(_player.Position == PlayerValues.Position.Goalkeeper)
+        if(_player.Position == PlayingPosition.GK)
         {
             _avatar.SetPlayerClothes((int)PlayerColors.Shirts.GK, Color.gray, Color.white);
         }
@@ -81,7 +81,7 @@ public class PlayerSelectMarker : MonoBehaviour
 
         _avatar.SetFromSeed(_player._avatarID);
 
-        if(_player.Position == PlayerValues.Position.Goalkeeper)
+        if(_player.Position == PlayingPosition.GK)
         {
             _avatar.SetPlayerClothes((int)PlayerColors.Shirts.GK, Color.gray, Color.white);
         }

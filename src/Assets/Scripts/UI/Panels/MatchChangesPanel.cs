@@ -236,7 +236,7 @@ public class MatchChangesPanel : BasePanel
 
     public void PreviousFormation()
     {
-        _matchSquad._formation = (FormationID)(((int)_matchSquad._formation + 7) % 12);
+        _matchSquad._formation = (FormationID)(((int)_matchSquad._formation + 11) % 12);
         _formationText.text = _matchSquad._formation.ToString();
         RepositionActiveEleven();
     }

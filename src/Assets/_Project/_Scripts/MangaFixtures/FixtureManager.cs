@@ -49,7 +49,7 @@ public static class FixtureManager
         }
     }
 
-    public static void GenerateFixtures(bool firstSeason)
+    public static void GenerateFixtures(bool firstSeason = false)
     {
         FixtureCount = 0;
 

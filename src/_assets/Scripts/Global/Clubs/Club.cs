@@ -195,7 +195,7 @@ public class Club
 		return history;
 	}
 	
-	public void UpdateSeasonStats(int result, int attendance, bool hosting)
+	public void UpdateSeasonStats(int result, int attendance, bool hosting = false)
 	{
 		_seasonStats.played++;
 
@@ -788,7 +788,7 @@ public class Club
 		return 5;
 	}
 	
-	public int GetCapacity(bool excludeConstructionReductions)
+	public int GetCapacity(bool excludeConstructionReductions = true)
 	{
 		if(excludeConstructionReductions && ConstructionController.JobExists(ClubID, ConstructionType.seating))
 		{

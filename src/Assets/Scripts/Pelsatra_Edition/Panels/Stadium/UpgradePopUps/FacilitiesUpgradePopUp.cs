@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Linq;
 using I2.Loc;
-using LeaderboardData;
 using UnityEngine.UI;
 
 public class FacilitiesUpgradePopUp : BasePanel

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using I2.Loc;
-using LeaderboardData;
 using Random = UnityEngine.Random;
 
 public class AcademyWindow : MonoBehaviour

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using I2.Loc;
-using LeaderboardData;
 using Random = UnityEngine.Random;
 
 public class FacilitiesWindow : MonoBehaviour

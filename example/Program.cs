@@ -1,0 +1,215 @@
+// The start: does the Unity player's part for the game (folders, scenes, frames) and passes a player's input to it.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using UnityEngine.UI;
+
+static class Program
+{
+    const int FrameCap = 20000;
+    static readonly List<string> _log = new List<string>();
+    static bool _advancing;
+
+    static int Main(string[] args)
+    {
+        string save = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".football-manager-save");
+        string data = FindData();
+        for (int i = 0; i + 1 < args.Length; i += 2)
+        {
+            if (args[i] == "--save") save = Path.GetFullPath(args[i + 1]);
+            else if (args[i] == "--data") data = Path.GetFullPath(args[i + 1]);
+        }
+        if (data == null || !Directory.Exists(data))
+        {
+            Console.WriteLine("usage: mono Start.exe [--save DIR] [--data DIR]   (DIR of --data holds Club.txt, Player.txt, Staff.txt)");
+            return 1;
+        }
+        Console.SetError(TextWriter.Null);   // the engine's log is printed below, in turn with the screen
+        Directory.CreateDirectory(save);
+        Console.WriteLine("save folder: " + save);
+
+        Host.SetPaths(save, data, data);
+        Host.Scenes = Scenes.Names;
+        Host.SceneBuilder = Scenes.Build;
+        Host.LogMessage += (kind, text) => _log.Add((kind == "Log" ? "" : kind.ToLower() + ": ") + text);
+        GameManager.AdvanceStarted += () => _advancing = true;
+        GameManager.AdvanceFinished += () => _advancing = false;
+
+        Host.LoadScene(Scenes.Names[0]);
+        Run();
+        string line;
+        while (!Host.QuitRequested && (line = Console.ReadLine()) != null)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#")) continue;
+            Console.WriteLine("> " + line);
+            if (line == "quit") break;
+            try
+            {
+                if (line.StartsWith("frames ")) { for (int n = int.Parse(line.Substring(7)); n > 0; n--) Host.Frame(); }
+                else Input(line);
+            }
+            catch (Exception e)
+            {
+                _log.Add("error: " + (e is TargetInvocationException && e.InnerException != null ? e.InnerException : e));
+            }
+            Run();
+        }
+        return 0;
+    }
+
+    // src/Assets/StreamingAssets, looked for upwards from the program's folder and the current folder
+    static string FindData()
+    {
+        foreach (string start in new[] { AppDomain.CurrentDomain.BaseDirectory, Directory.GetCurrentDirectory() })
+            for (var dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
+            {
+                string p = Path.Combine(dir.FullName, "src", "Assets", "StreamingAssets");
+                if (Directory.Exists(p)) return p;
+            }
+        return null;
+    }
+
+    // Frames run until the game waits for the player: no scene loading, no advance, input unlocked, the screen still for a while.
+    static void Run()
+    {
+        int n = 0, still = 0;
+        string screen = null;
+        while (n < FrameCap && !Host.QuitRequested && (n < 5 || still < 60 || Busy()))
+        {
+            Host.Frame();
+            n++;
+            string now = Screen();
+            still = now == screen ? still + 1 : 0;
+            screen = now;
+        }
+        foreach (string l in _log) Console.WriteLine("  | " + l.Replace("\n", "\n  | "));
+        _log.Clear();
+        if (n == FrameCap) Console.WriteLine("  (still busy after " + n + " frames)");
+        Console.Write(screen);
+    }
+
+    static bool Busy()
+    {
+        if (Scenes.Current == "Loading" || _advancing) return true;
+        if (UIManager.Instance != null && UIManager.Instance.InputLocked()) return true;
+        return Scenes.Current == Scenes.Names[0] && !ActivePanels().Any();
+    }
+
+    static IEnumerable<BasePanel> ActivePanels()
+    {
+        return Active(typeof(BasePanel)).Cast<BasePanel>().Where(p => p.IsActive());
+    }
+
+    // Active instances of a component type, in a stable order; `Type[i]` in input and output counts in this order.
+    static List<Component> Active(Type t)
+    {
+        return Resources.FindObjectsOfTypeAll(t).Cast<Component>().Where(c => c && c.gameObject.activeInHierarchy).ToList();
+    }
+
+    // What the player sees: the texts of the active panels.
+    static string Screen()
+    {
+        var s = new StringBuilder("== " + Scenes.Current + ", " + DateManager.GetDate().ToString("d MMM yyyy", CultureInfo.InvariantCulture) + "\n");
+        foreach (BasePanel panel in ActivePanels())
+        {
+            s.Append("[" + panel.GetType().Name + " \"" + panel.name + "\"]\n");
+            foreach (Text text in panel.GetComponentsInChildren<Text>())
+            {
+                string shown = Shown(text.text);
+                if (shown.Trim().Length > 0) s.Append("  " + PathOf(text.transform, panel.transform) + ": " + shown + "\n");
+            }
+        }
+        return s.ToString();
+    }
+
+    // Rich text as it shows: transparent runs (colour alpha 00, text still typing) hidden, tags dropped.
+    static string Shown(string text)
+    {
+        text = Regex.Replace(text, "<color=#[0-9A-Fa-f]{6}00>.*?</color>", "", RegexOptions.Singleline);
+        return Regex.Replace(text, "<[^>]+>", "").Replace("\n", " / ");
+    }
+
+    static string PathOf(Transform t, Transform root)
+    {
+        string path = null;
+        for (; t != null && t != root; t = t.parent)
+        {
+            string part = t.name;
+            var item = t.GetComponent<MonoBehaviour>();
+            if (item != null && item.GetType().Assembly == typeof(BasePanel).Assembly && !(item is BasePanel))
+                part = item.GetType().Name + "[" + Active(item.GetType()).IndexOf(item) + "]";
+            path = path == null ? part : part + "/" + path;
+        }
+        return path ?? ".";
+    }
+
+    // `Type[i].Handler args` calls a handler; `Type[i].field[j] = value` types into a field or picks an option.
+    static void Input(string line)
+    {
+        int eq = line.IndexOf(" = ", StringComparison.Ordinal);
+        string lhs = eq < 0 ? line.Split(' ')[0] : line.Substring(0, eq).Trim();
+        int dot = lhs.IndexOf('.');
+        if (dot < 0) throw new ArgumentException("expected Component.Handler or Component.field = value");
+        string typeName = lhs.Substring(0, dot), member = lhs.Substring(dot + 1);
+        int index = 0;
+        if (typeName.EndsWith("]"))
+        {
+            int b = typeName.IndexOf('[');
+            index = int.Parse(typeName.Substring(b + 1, typeName.Length - b - 2));
+            typeName = typeName.Substring(0, b);
+        }
+        Type type = typeof(BasePanel).Assembly.GetType(typeName) ?? throw new ArgumentException("no component " + typeName);
+        var all = Active(type);   // then the inactive ones: a button may bring in a hidden panel
+        all.AddRange(Resources.FindObjectsOfTypeAll(type).Cast<Component>().Where(c => c && !all.Contains(c) && !Scenes.IsPrefab(c)));
+        if (index >= all.Count) throw new ArgumentException("no " + typeName + "[" + index + "]");
+        object target = all[index];
+
+        if (eq < 0)
+        {
+            string[] args = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).ToArray();
+            MethodInfo m = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .FirstOrDefault(x => x.Name == member && x.GetParameters().Length == args.Length)
+                ?? throw new ArgumentException(typeName + " has no handler " + member + " taking " + args.Length + " argument(s)");
+            m.Invoke(target, m.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray());
+            return;
+        }
+
+        string value = line.Substring(eq + 3).Trim();
+        int element = -1;
+        if (member.EndsWith("]"))
+        {
+            int b = member.IndexOf('[');
+            element = int.Parse(member.Substring(b + 1, member.Length - b - 2));
+            member = member.Substring(0, b);
+        }
+        FieldInfo f = Scenes.Field(type, member) ?? throw new ArgumentException(typeName + " has no field " + member);
+        object current = f.GetValue(target);
+        if (element >= 0) current = ((Array)current).GetValue(element);
+        switch (current)
+        {
+            case InputField input: input.text = value; break;
+            case Toggle toggle: toggle.isOn = Convert(value, typeof(bool)).Equals(true); break;
+            case Slider slider: slider.value = float.Parse(value, CultureInfo.InvariantCulture); break;
+            case Dropdown dropdown: dropdown.value = int.Parse(value); break;
+            default:
+                if (element >= 0) throw new ArgumentException("cannot set " + lhs);
+                f.SetValue(target, Convert(value, f.FieldType));
+                break;
+        }
+    }
+
+    static object Convert(string s, Type t)
+    {
+        if (t == typeof(string)) return s;
+        if (t == typeof(bool)) return s == "on" || s == "true" || s == "1";
+        if (t.IsEnum) return Enum.Parse(t, s, true);
+        return System.Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
+    }
+}

@@ -1,0 +1,4 @@
+public static class AgentTerm
+{
+	public const int Sign = 2;
+}

@@ -1,0 +1,9 @@
+public static class PlayerColors
+{
+    public enum Shirts
+    {
+        Sub,
+        Spare,
+        GK
+    }
+}

@@ -1,0 +1,6 @@
+public enum SelectionState
+{
+    Unpicked,
+    StartingEleven,
+    Substitute
+}

@@ -1,0 +1,6 @@
+public enum DefensiveTactic
+{
+    DropOff,
+    Zonal,
+    HighPressing
+}

@@ -1,0 +1,5 @@
+public enum ForceManagerOrCoachOption
+{
+    No,
+    Yes
+}

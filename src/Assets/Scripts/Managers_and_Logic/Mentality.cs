@@ -1,0 +1,6 @@
+public enum Mentality
+{
+    Cautious,
+    Balanced,
+    Attacking
+}

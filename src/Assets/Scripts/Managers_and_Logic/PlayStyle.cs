@@ -1,0 +1,8 @@
+public enum PlayStyle
+{
+    Balanced,
+    Possession,
+    Direct,
+    LongBall,
+    Counter
+}

@@ -1,0 +1,12 @@
+public enum StaffType
+{
+    Manager,
+    AssistantManager,
+    Coach,
+    Physiotherapist,
+    AcademyManager,
+    Scout,
+    CommercialManager,
+    Max,
+    None
+}

@@ -1,0 +1,5 @@
+public enum MessageImportance
+{
+	Normal,
+	Critical
+}

@@ -1,0 +1,8 @@
+public enum PlayerRole
+{
+    None,
+    GoalKeeper,
+    Defender,
+    Midfielder,
+    Forward
+}

@@ -1,0 +1,13 @@
+public enum PlayingPosition
+{
+    GK,
+    CB,
+    FB,
+    CDM,
+    CM,
+    WM,
+    CAM,
+    WF,
+    CF,
+    None
+}

@@ -1,0 +1,10 @@
+public enum ShotType
+{
+    ShortShot,
+    LongShot,
+    Cross,
+    Corner,
+    Freekick,
+    Penalty,
+    Rebound
+}

@@ -1,0 +1,8 @@
+public enum SquadStatus
+{
+    None,
+    FirstString,
+    Reserves,
+    Prospects,
+    Surplus
+}

@@ -1,0 +1,6 @@
+public enum StaffTransferState
+{
+	none,
+	feeAccepted,
+	wagesProposed
+}

@@ -1,0 +1,7 @@
+public enum TransferStage
+{
+    Searching,
+    ApplicantsFound,
+    OfferMade,
+    AwaitingDeletion
+}

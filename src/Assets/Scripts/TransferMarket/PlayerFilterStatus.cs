@@ -1,0 +1,7 @@
+public enum PlayerFilterStatus
+{
+	All,
+	Free,
+	Listed,
+	Loanable
+}

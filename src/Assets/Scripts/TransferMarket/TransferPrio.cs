@@ -1,0 +1,7 @@
+public enum TransferPrio
+{
+	FirstString,
+	FirstStringUpgrade,
+	Reserve,
+	ReserveUpgrade
+}

@@ -1,0 +1,4 @@
+public static class IConst
+{
+	public const int TRUE = 1;
+}

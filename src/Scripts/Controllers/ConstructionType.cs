@@ -1,0 +1,8 @@
+public enum ConstructionType
+{
+    stadium,
+    seating,
+    facilities,
+    trainingGround,
+    academy
+}

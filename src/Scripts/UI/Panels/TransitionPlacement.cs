@@ -1,0 +1,5 @@
+public enum TransitionPlacement
+{
+    BringIn,
+    Dismiss
+}

@@ -1,0 +1,19 @@
+public enum Country
+{
+	England,
+	France,
+	Germany,
+	Italy,
+	Spain,
+	Austria,
+	Belgium,
+	Greece,
+	Netherlands,
+	Portugal,
+	Russia,
+	Scotland,
+	Sweden,
+	Switzerland,
+	Turkey,
+	Ukraine
+}

@@ -1,0 +1,12 @@
+public enum ExpectedFinish
+{
+	Win,
+	TopFour,
+	QualifyEuropa,
+	MidTable,
+	LowerMid,
+	AvoidRelegation,
+	Promotion,
+	Playoffs,
+	UpperMid
+}
