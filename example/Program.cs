@@ -15,6 +15,7 @@ static class Program
     const int FrameCap = 20000;
     static readonly List<string> _log = new List<string>();
     static bool _advancing;
+    static Dictionary<BasePanel, string> _shown = new Dictionary<BasePanel, string>();
 
     static int Main(string[] args)
     {
@@ -41,6 +42,7 @@ static class Program
         GameManager.AdvanceStarted += () => _advancing = true;
         GameManager.AdvanceFinished += () => _advancing = false;
 
+        Scenes.MakeNone();
         Host.LoadScene(Scenes.Names[0]);
         Run();
         string line;
@@ -55,9 +57,13 @@ static class Program
                 if (line.StartsWith("frames ")) { for (int n = int.Parse(line.Substring(7)); n > 0; n--) Host.Frame(); }
                 else Input(line);
             }
+            catch (TargetInvocationException e)
+            {
+                _log.Add("exception: " + e.InnerException);
+            }
             catch (Exception e)
             {
-                _log.Add("error: " + (e is TargetInvocationException && e.InnerException != null ? e.InnerException : e));
+                _log.Add("error: " + e.Message);
             }
             Run();
         }
@@ -92,7 +98,7 @@ static class Program
         foreach (string l in _log) Console.WriteLine("  | " + l.Replace("\n", "\n  | "));
         _log.Clear();
         if (n == FrameCap) Console.WriteLine("  (still busy after " + n + " frames)");
-        Console.Write(screen);
+        Print();
     }
 
     static bool Busy()
@@ -120,13 +126,35 @@ static class Program
         foreach (BasePanel panel in ActivePanels())
         {
             s.Append("[" + panel.GetType().Name + " \"" + panel.name + "\"]\n");
-            foreach (Text text in panel.GetComponentsInChildren<Text>())
-            {
-                string shown = Shown(text.text);
-                if (shown.Trim().Length > 0) s.Append("  " + PathOf(text.transform, panel.transform) + ": " + shown + "\n");
-            }
+            s.Append(Texts(panel));
         }
         return s.ToString();
+    }
+
+    static string Texts(BasePanel panel)
+    {
+        var s = new StringBuilder();
+        foreach (Text text in panel.GetComponentsInChildren<Text>())
+        {
+            if (Owner(text.transform) != panel) continue;   // a sub-panel's texts show under it
+            string shown = Shown(text.text);
+            if (shown.Trim().Length > 0) s.Append("  " + PathOf(text.transform, panel.transform) + ": " + shown + "\n");
+        }
+        return s.ToString();
+    }
+
+    // The screen, a panel shown as before in short.
+    static void Print()
+    {
+        Console.WriteLine("== " + Scenes.Current + ", " + DateManager.GetDate().ToString("d MMM yyyy", CultureInfo.InvariantCulture));
+        var shown = new Dictionary<BasePanel, string>();
+        foreach (BasePanel panel in ActivePanels())
+        {
+            shown[panel] = Texts(panel);
+            bool same = _shown.TryGetValue(panel, out string before) && before == shown[panel];
+            Console.Write("[" + panel.GetType().Name + " \"" + panel.name + "\"]" + (same ? " as before\n" : "\n" + shown[panel]));
+        }
+        _shown = shown;
     }
 
     // Rich text as it shows: transparent runs (colour alpha 00, text still typing) hidden, tags dropped.
@@ -136,14 +164,20 @@ static class Program
         return Regex.Replace(text, "<[^>]+>", "").Replace("\n", " / ");
     }
 
+    static BasePanel Owner(Transform t)
+    {
+        for (; t != null; t = t.parent) if (t.GetComponent<BasePanel>() != null) return t.GetComponent<BasePanel>();
+        return null;
+    }
+
     static string PathOf(Transform t, Transform root)
     {
         string path = null;
         for (; t != null && t != root; t = t.parent)
         {
             string part = t.name;
-            var item = t.GetComponent<MonoBehaviour>();
-            if (item != null && item.GetType().Assembly == typeof(BasePanel).Assembly && !(item is BasePanel))
+            var item = t.GetComponent<MonoBehaviour>();   // an item made from a prefab is named by its place among its kind
+            if (item != null && t.name.EndsWith("(Clone)") && item.GetType().Assembly == typeof(BasePanel).Assembly)
                 part = item.GetType().Name + "[" + Active(item.GetType()).IndexOf(item) + "]";
             path = path == null ? part : part + "/" + path;
         }
@@ -166,9 +200,10 @@ static class Program
             typeName = typeName.Substring(0, b);
         }
         Type type = typeof(BasePanel).Assembly.GetType(typeName) ?? throw new ArgumentException("no component " + typeName);
-        var all = Active(type);   // then the inactive ones: a button may bring in a hidden panel
-        all.AddRange(Resources.FindObjectsOfTypeAll(type).Cast<Component>().Where(c => c && !all.Contains(c) && !Scenes.IsPrefab(c)));
-        if (index >= all.Count) throw new ArgumentException("no " + typeName + "[" + index + "]");
+        var all = Active(type);   // a navigation button brings in a hidden panel: BringIn reaches the hidden ones too
+        if (member == "BringIn" && eq < 0)
+            all.AddRange(Resources.FindObjectsOfTypeAll(type).Cast<Component>().Where(c => c && !all.Contains(c) && !Scenes.IsPrefab(c)));
+        if (index >= all.Count) throw new ArgumentException("no active " + typeName + "[" + index + "]");
         object target = all[index];
 
         if (eq < 0)

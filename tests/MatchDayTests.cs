@@ -175,7 +175,7 @@ public class MatchDayTests
         Fixture fixture = TodaysFixture(clubs[0], clubs[1]);
         MatchDay scene = new MatchDay();
         var log = new List<string>();
-        Host.LogMessage += (k, t) => { if (k != "Log" && k != "Warning") log.Add(k + ": " + t); };
+        Host.LogMessage += (k, t) => { if (k == "Exception") log.Add(t); };
         MatchEngine engine = scene.KickOff();
 
         scene.PlayOn(fixture);

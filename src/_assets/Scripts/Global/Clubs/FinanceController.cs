@@ -226,7 +226,7 @@ public class FinanceController
 
 	private bool IsMyClub()
 	{
-		return _club.ClubID == DataManager.Instance.CurrentUser.club;
+		return DataManager.Instance.CurrentUser != null && _club.ClubID == DataManager.Instance.CurrentUser.club;
 	}
 
 	private void Book(Entry entry, int amount)
@@ -267,12 +267,20 @@ public class FinanceController
 
 	public float GetGateReceiptsPerGame()
 	{
-		return Mathf.Min(_club.GetTicketDemand(), _club.GetCapacity(true)) * GetAverageTicketPrice();
+		return GetAttendancePerGame() * GetAverageTicketPrice();
 	}
 
 	public float GetMerchRevenuePerGame()
 	{
-		return Mathf.Min(_club.GetTicketDemand(), _club.GetCapacity(true)) * _club.GetMatchdayRevenuePerHead();
+		return GetAttendancePerGame() * _club.GetMatchdayRevenuePerHead();
+	}
+
+	//a new game's budgets are set before any user exists: then the fans' base desire (Club.FanDesire) and the full stadium count
+	private float GetAttendancePerGame()
+	{
+		if (DataManager.Instance.CurrentUser == null)
+			return Mathf.Min(_club.Fanbase * 0.022f, _club.GetCapacity(false));
+		return Mathf.Min(_club.GetTicketDemand(), _club.GetCapacity(true));
 	}
 
 	public int GetWeeklyCommercialIncome()
