@@ -32,6 +32,21 @@ static class Program
             return 1;
         }
         Console.SetError(TextWriter.Null);   // the engine's log is printed below, in turn with the screen
+        Boot(save, data);
+        string line;
+        while (!Host.QuitRequested && (line = Console.ReadLine()) != null)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#")) continue;
+            if (line == "quit") break;
+            Step(line);
+        }
+        return 0;
+    }
+
+    // Sets the folders and builds scene 0, as the Unity player does when the game starts.
+    internal static void Boot(string save, string data)
+    {
         Directory.CreateDirectory(save);
         Console.WriteLine("save folder: " + save);
 
@@ -45,29 +60,26 @@ static class Program
         Scenes.MakeNone();
         Host.LoadScene(Scenes.Names[0]);
         Run();
-        string line;
-        while (!Host.QuitRequested && (line = Console.ReadLine()) != null)
+    }
+
+    // One line of the player's input, then frames until the game waits again.
+    internal static void Step(string line)
+    {
+        Console.WriteLine("> " + line);
+        try
         {
-            line = line.Trim();
-            if (line.Length == 0 || line.StartsWith("#")) continue;
-            Console.WriteLine("> " + line);
-            if (line == "quit") break;
-            try
-            {
-                if (line.StartsWith("frames ")) { for (int n = int.Parse(line.Substring(7)); n > 0; n--) Host.Frame(); }
-                else Input(line);
-            }
-            catch (TargetInvocationException e)
-            {
-                _log.Add("exception: " + e.InnerException);
-            }
-            catch (Exception e)
-            {
-                _log.Add("error: " + e.Message);
-            }
-            Run();
+            if (line.StartsWith("frames ")) { for (int n = int.Parse(line.Substring(7)); n > 0; n--) Host.Frame(); }
+            else Input(line);
         }
-        return 0;
+        catch (TargetInvocationException e)
+        {
+            _log.Add("exception: " + e.InnerException);
+        }
+        catch (Exception e)
+        {
+            _log.Add("error: " + e.Message);
+        }
+        Run();
     }
 
     // src/Assets/StreamingAssets, looked for upwards from the program's folder and the current folder
@@ -82,12 +94,13 @@ static class Program
         return null;
     }
 
-    // Frames run until the game waits for the player: no scene loading, no advance, input unlocked, the screen still for a while.
-    static void Run()
+    // Frames run until the game waits for the player: no scene loading, no advancing, input unlocked, no match being
+    // played, and the screen still for a while (texts appear letter by letter, panels move on after a pause).
+    internal static void Run()
     {
         int n = 0, still = 0;
         string screen = null;
-        while (n < FrameCap && !Host.QuitRequested && (n < 5 || still < 60 || Busy()))
+        while (n < FrameCap && !Host.QuitRequested && (n < 5 || Host.FrameCount < Scenes.Built + 5 || still < 60 || Busy()))
         {
             Host.Frame();
             n++;
@@ -105,7 +118,23 @@ static class Program
     {
         if (Scenes.Current == "Loading" || _advancing) return true;
         if (UIManager.Instance != null && UIManager.Instance.InputLocked()) return true;
-        return Scenes.Current == Scenes.Names[0] && !ActivePanels().Any();
+        return ActivePanels().Any(p => p is ActiveMatch_Panel) || (Scenes.Current == Scenes.Names[0] && !ActivePanels().Any());
+    }
+
+    // The active panels' texts, but the news bar's, which scroll for ever.
+    static string Screen()
+    {
+        var s = new StringBuilder(Scenes.Current);
+        foreach (BasePanel panel in ActivePanels())
+            foreach (Text text in panel.GetComponentsInChildren<Text>())
+                if (!UnderNewsBar(text.transform)) s.Append('|').Append(text.text);
+        return s.ToString();
+    }
+
+    static bool UnderNewsBar(Transform t)
+    {
+        for (; t != null; t = t.parent) if (t.GetComponent<NewsBar>() != null) return true;
+        return false;
     }
 
     static IEnumerable<BasePanel> ActivePanels()
@@ -119,34 +148,28 @@ static class Program
         return Resources.FindObjectsOfTypeAll(t).Cast<Component>().Where(c => c && c.gameObject.activeInHierarchy).ToList();
     }
 
-    // What the player sees: the texts of the active panels.
-    static string Screen()
-    {
-        var s = new StringBuilder("== " + Scenes.Current + ", " + DateManager.GetDate().ToString("d MMM yyyy", CultureInfo.InvariantCulture) + "\n");
-        foreach (BasePanel panel in ActivePanels())
-        {
-            s.Append("[" + panel.GetType().Name + " \"" + panel.name + "\"]\n");
-            s.Append(Texts(panel));
-        }
-        return s.ToString();
-    }
-
+    // A panel's texts, one line each; the texts of one list item (made from a prefab) share a line, as do those of an array.
     static string Texts(BasePanel panel)
     {
-        var s = new StringBuilder();
+        var lines = new List<(string key, string label, List<string> values)>();
         foreach (Text text in panel.GetComponentsInChildren<Text>())
         {
             if (Owner(text.transform) != panel) continue;   // a sub-panel's texts show under it
             string shown = Shown(text.text);
-            if (shown.Trim().Length > 0) s.Append("  " + PathOf(text.transform, panel.transform) + ": " + shown + "\n");
+            if (shown.Trim().Length == 0) continue;
+            string path = PathOf(text.transform, panel.transform, out string row);
+            string key = row ?? Regex.Replace(path, @"\[\d+\]$", "");
+            if (lines.Count > 0 && lines[lines.Count - 1].key == key) lines[lines.Count - 1].values.Add(shown);
+            else lines.Add((key, row ?? path, new List<string> { shown }));
         }
-        return s.ToString();
+        return string.Concat(lines.Select(l => "  " + (l.values.Count > 1 ? l.key : l.label) + ": " + string.Join(" | ", l.values) + "\n"));
     }
 
     // The screen, a panel shown as before in short.
     static void Print()
     {
-        Console.WriteLine("== " + Scenes.Current + ", " + DateManager.GetDate().ToString("d MMM yyyy", CultureInfo.InvariantCulture));
+        DateTime date = DateManager.GetDate();
+        Console.WriteLine("== " + Scenes.Current + (date.Year > 1 ? ", " + date.ToString("d MMM yyyy", CultureInfo.InvariantCulture) : ""));
         var shown = new Dictionary<BasePanel, string>();
         foreach (BasePanel panel in ActivePanels())
         {
@@ -170,22 +193,29 @@ static class Program
         return null;
     }
 
-    static string PathOf(Transform t, Transform root)
+    // The text's place under the panel, by object names; an item made from a prefab is named Type[i], i its place among
+    // the active ones of its kind (as input names it), and `row` is the path of the innermost such item.
+    static string PathOf(Transform t, Transform root, out string row)
     {
-        string path = null;
+        var parts = new List<string>();
+        int item = -1;
         for (; t != null && t != root; t = t.parent)
         {
-            string part = t.name;
-            var item = t.GetComponent<MonoBehaviour>();   // an item made from a prefab is named by its place among its kind
-            if (item != null && t.name.EndsWith("(Clone)") && item.GetType().Assembly == typeof(BasePanel).Assembly)
-                part = item.GetType().Name + "[" + Active(item.GetType()).IndexOf(item) + "]";
-            path = path == null ? part : part + "/" + path;
+            var c = t.GetComponent<MonoBehaviour>();
+            bool isItem = c != null && t.name.EndsWith("(Clone)") && c.GetType().Assembly == typeof(BasePanel).Assembly;
+            parts.Insert(0, isItem ? c.GetType().Name + "[" + Active(c.GetType()).IndexOf(c) + "]" : t.name);
+            if (isItem && item < 0) item = parts.Count;
         }
-        return path ?? ".";
+        row = item < 0 ? null : string.Join("/", parts.Take(parts.Count - item + 1));
+        return parts.Count == 0 ? "." : string.Join("/", parts);
     }
 
-    // `Type[i].Handler args` calls a handler; `Type[i].field[j] = value` types into a field or picks an option.
-    static void Input(string line)
+    // Handlers that the scenes' store buttons call once a purchase is paid; the store answers unpaid, so no button reaches them.
+    static readonly HashSet<string> PaidOnly = new HashSet<string> { "UpgradeCoachingBadgePopUp.OnDoUpgrade", "UpgradeTierPopUp.OnUpgradeToTier1" };
+
+    // `Type[i].Handler args` calls a handler; `Type[i].field[j] = value` types into an input field, sets a toggle or slider,
+    // or picks an option of a list (by number).
+    internal static void Input(string line)
     {
         int eq = line.IndexOf(" = ", StringComparison.Ordinal);
         string lhs = eq < 0 ? line.Split(' ')[0] : line.Substring(0, eq).Trim();
@@ -209,7 +239,8 @@ static class Program
         if (eq < 0)
         {
             string[] args = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).ToArray();
-            MethodInfo m = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+            if (PaidOnly.Contains(typeName + "." + member)) throw new ArgumentException(lhs + " is called by a completed purchase only");
+            MethodInfo m = type.GetMethods(BindingFlags.Instance | BindingFlags.Public)
                 .FirstOrDefault(x => x.Name == member && x.GetParameters().Length == args.Length)
                 ?? throw new ArgumentException(typeName + " has no handler " + member + " taking " + args.Length + " argument(s)");
             m.Invoke(target, m.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray());
@@ -233,10 +264,7 @@ static class Program
             case Toggle toggle: toggle.isOn = Convert(value, typeof(bool)).Equals(true); break;
             case Slider slider: slider.value = float.Parse(value, CultureInfo.InvariantCulture); break;
             case Dropdown dropdown: dropdown.value = int.Parse(value); break;
-            default:
-                if (element >= 0) throw new ArgumentException("cannot set " + lhs);
-                f.SetValue(target, Convert(value, f.FieldType));
-                break;
+            default: throw new ArgumentException(lhs + " is not a field, toggle, slider or option list");
         }
     }
 

@@ -1072,8 +1072,8 @@ public class DataManager : MonoBehaviour
         endPoint = Mathf.Min(threshold, Staff.Count);
         subList = Staff.GetRange(0, endPoint);
         save = JsonConvert.SerializeObject(subList, Formatting.None, settings);
-        save = save.Remove(save.Length - 2, 2);
-        save = save + ",";
+        if (endPoint < Staff.Count)
+            save = save.Remove(save.Length - 2, 2) + ",";
         var buffer = GetBytes(save);
         strm.Write(buffer, 0, buffer.Length);
         Debug.Log(destination);

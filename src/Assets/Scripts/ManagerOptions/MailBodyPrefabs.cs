@@ -206,7 +206,7 @@ public class StaffMailDataCard : MonoBehaviour
 
 	public void Pressed()
 	{
-		StaffSearchDataCard staffInfoHolder = PanelManager.Instance.GetPanelGroup("MainNav").m_panels[18] as StaffSearchDataCard;
+		StaffSearchDataCard staffInfoHolder = PanelManager.Instance.GetPanelGroup("MainNav").m_panels[40] as StaffSearchDataCard;
 		staffInfoHolder.SetStaff(_staff);
 		staffInfoHolder.BringIn();
 	}
