@@ -84,7 +84,7 @@ public static class TransferMarket
         }
         if (_currentManagerRequest != null)
         {
-            _currentManagerRequest = null;
+            _currentManagerRequest = new SearchRequest();
         }
         _manReqDeadline = 0;
         if (transferHistory != null)

@@ -53,7 +53,7 @@ public class MatchChangesPanel : BasePanel
 
     private List<Player> _activePlayers;
 
-    private bool _changesAcceptable;
+    private bool _changesAcceptable = true;
 
     private List<string> inPosMentalityOpts, outPosMentalityOpts;
 

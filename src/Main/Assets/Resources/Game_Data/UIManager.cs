@@ -17,8 +17,9 @@ public class UIManager : MonoBehaviour
         }
     }
 
-    // Every LockInput (panel transitions, purchases, calendar) is paired with an UnlockInput
-    private int _lockCount;
+    // Locked while a panel moves in or out, a purchase runs or the calendar turns; an unlock frees it (a panel that a
+    // scene load destroys in its transition never unlocks)
+    private bool _locked;
 
     public void Awake()
     {
@@ -35,16 +36,16 @@ public class UIManager : MonoBehaviour
 
     public void LockInput()
     {
-        _lockCount++;
+        _locked = true;
     }
 
     public void UnlockInput()
     {
-        _lockCount--;
+        _locked = false;
     }
 
     public bool InputLocked()
     {
-        return _lockCount > 0;
+        return _locked;
     }
 }

@@ -96,7 +96,7 @@ public class CompetitionDisplay_Panel : BasePanel
 			{
 				for(int i=0; i<8 && i<_clGroups.Length; i++)
 				{
-					_clGroups[i].SetGroup(CompetitionManager.GetChampionsLeagueGroup(i).ToArray());
+					_clGroups[i].SetGroup(CompetitionManager.GetChampionsLeagueGroup(i+1).ToArray());
 				}
 			}
 			return;
