@@ -241,9 +241,9 @@ static class Program
             string[] args = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).ToArray();
             if (PaidOnly.Contains(typeName + "." + member)) throw new ArgumentException(lhs + " is called by a completed purchase only");
             MethodInfo m = type.GetMethods(BindingFlags.Instance | BindingFlags.Public)
-                .FirstOrDefault(x => x.Name == member && x.GetParameters().Length == args.Length)
+                .FirstOrDefault(x => x.Name == member && x.GetParameters().Count(p => !p.IsOptional) <= args.Length && x.GetParameters().Length >= args.Length)
                 ?? throw new ArgumentException(typeName + " has no handler " + member + " taking " + args.Length + " argument(s)");
-            m.Invoke(target, m.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray());
+            m.Invoke(target, m.GetParameters().Select((p, i) => i < args.Length ? Convert(args[i], p.ParameterType) : p.DefaultValue).ToArray());
             return;
         }
 

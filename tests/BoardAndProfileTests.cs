@@ -92,7 +92,7 @@ public class BoardAndProfileTests
     }
 
     [Fact]
-    public void PhilosophyIsSetWithTheBoardAndResigningEndsTheJob()
+    public void PhilosophySetWithTheBoardIsTheManagersStyle()
     {
         Club club = Play.Hired();
         User user = DataManager.Instance.CurrentUser;
@@ -103,18 +103,6 @@ public class BoardAndProfileTests
 
         Assert.Equal(style, user.PreferredPlaystyle);
         Assert.All(Play.Get<HintsAndTipsPanel>().ratingText, t => Assert.StartsWith("Tips", t.text));
-
-        // a day on (the unemployed hub rolls the calendar on by itself on the 7th of June), then the manager resigns
-        for (int i = 0; i < 20 && DateManager.GetDate().Day == 7; i++) Step();
-        while (Answer()) { }
-        Play.Do("MainHubManager.OnResign", "ResignPopup.ResignPressed");
-
-        Assert.Equal("Unemployment", Scenes.Current);
-        Assert.Null(GameManager.Instance.GetMyClub());
-        Assert.Equal(-100, user.club);
-        User.ClubRecord record = user._playerClubRecords.Last();
-        Assert.Equal(club.ClubID, record.clubID);
-        Assert.Equal(DateManager.GetDate().ToString("M/d/yyyy"), record.endDate);
     }
 
     [Fact]
@@ -203,6 +191,7 @@ public class BoardAndProfileTests
         Assert.Equal(Country.Germany, saved.prefCountry);
         Assert.Equal("de-DE", PlayerPrefs.GetString("prefLanguage"));
         Assert.Equal("de-DE", LocalizationManager.CurrentLanguageCode);
+        Assert.Equal("Your Club", ScriptLocalization.Your_Club);   // the term itself, no German source ships
         Assert.True(Play.Get<SettingsPanel>().LanguageToggles[3].isOn);
     }
 }

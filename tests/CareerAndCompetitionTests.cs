@@ -127,8 +127,11 @@ public class CareerAndCompetitionTests
         Assert.Equal(Country.France, club.Country);
         Assert.Equal(CompetitionManager.GetLeagueCountForCountry(Country.France), club.Tier);
         Assert.True(DataManager.Instance.CurrentUser.RunningCustomClub());
+        Assert.Equal(club.ClubID, DataManager.Instance.CurrentUser.club);
         Assert.InRange(club._squadController.GetPlayerCount(), 18, 30);
+        Assert.Contains(club._squadController.GetPlayers(), p => p.GetRole() == PlayerRole.GoalKeeper);
         Assert.All(club._squadController.GetPlayers(), p => Assert.InRange(p.Overall, 55, 65));
+        Assert.Equal(-1, club.GetStaffMember(StaffType.Manager).StaffID);   // the user himself
     }
 
     [Fact]
@@ -140,6 +143,11 @@ public class CareerAndCompetitionTests
         ReadMessages();
         Play.Do("MainHubManager.OnResign", "ResignPopup.ResignPressed");
         Assert.Equal("Unemployment", Scenes.Current);
+        Assert.Null(GameManager.Instance.GetMyClub());
+        Assert.Equal(-100, DataManager.Instance.CurrentUser.club);
+        User.ClubRecord record = DataManager.Instance.CurrentUser._playerClubRecords.Last();
+        Assert.Equal(old.ClubID, record.clubID);
+        Assert.Equal(DateManager.GetDate().ToString("M/d/yyyy"), record.endDate);
 
         Play.Do("JobButton[0]._toggle = on", "JobButton[0].OnToggle", "UnemploymentHub.SeeMore_Pressed");
         string name = Play.Get<UnemploymentHub>().clubText.text;

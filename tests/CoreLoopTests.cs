@@ -76,14 +76,7 @@ public class CoreLoopTests
         Host.Reset();
         Play.Errors.Clear();
         Host.LogMessage += (kind, text) => { if (kind == "Exception") Play.Errors.Add(text); };
-        CompetitionManager.HardReset();
-        MailManager.HardReset();
-        TickerTapeList.HardReset();
-        TransferMarket.HardReset();
-        StaffTransferMarket.HardReset();
-        YouthManager.HardReset();
-        FixtureManager.HardReset();
-        typeof(JobManager).GetField("_currentJobs", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Job[8]);
+        Play.ResetStatics();
         Program.Boot(save, data);
         Assert.Empty(Play.Errors);
     }

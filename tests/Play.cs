@@ -12,13 +12,18 @@ public static class Play
 {
     public static readonly List<string> Errors = new List<string>();
 
-    // A first run: boot, load the data files, the "User Creation" scene. The game's statics are reset as DataManager's
-    // reset does (a process of its own would start with them empty).
-    public static void NewGame([CallerFilePath] string source = "")
+    // The engine without a scene, its folders in a new temporary folder.
+    public static void FreshEngine()
     {
         Host.Reset();
-        Errors.Clear();
-        Host.LogMessage += (kind, text) => { if (kind == "Exception") Errors.Add(text); };
+        string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        Host.SetPaths(folder, folder, folder);
+    }
+
+    // The game's statics reset as DataManager's reset does (a process of its own would start with them empty).
+    public static void ResetStatics()
+    {
         CompetitionManager.HardReset();
         MailManager.HardReset();
         TickerTapeList.HardReset();
@@ -27,6 +32,15 @@ public static class Play
         YouthManager.HardReset();
         FixtureManager.HardReset();
         typeof(JobManager).GetField("_currentJobs", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Job[8]);
+    }
+
+    // A first run: boot, load the data files, the "User Creation" scene.
+    public static void NewGame([CallerFilePath] string source = "")
+    {
+        Host.Reset();
+        Errors.Clear();
+        Host.LogMessage += (kind, text) => { if (kind == "Exception") Errors.Add(text); };
+        ResetStatics();
         string save = Path.Combine(Path.GetTempPath(), "fm-test-" + Guid.NewGuid().ToString("N"));
         Program.Boot(save, Path.Combine(Path.GetDirectoryName(source), "..", "src", "Assets", "StreamingAssets"));
         Assert.Equal("User Creation", Scenes.Current);

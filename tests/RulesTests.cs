@@ -9,18 +9,10 @@ using Xunit;
 [Collection("Host")]
 public class RulesTests
 {
-    private static void FreshEngine()
-    {
-        Host.Reset();
-        string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(folder);
-        Host.SetPaths(folder, folder, folder);
-    }
-
     [Fact]
     public void FormationArrowsStepThroughAllTwelveFormationsBothWays()
     {
-        FreshEngine();
+        Play.FreshEngine();
         TeamSelection_Panel panel = new GameObject("TeamSelection_Panel").AddComponent<TeamSelection_Panel>();
         // the squad before the panel is brought in: RepositionActiveEleven leaves the formation to the arrows
         MatchSquad squad = new MatchSquad();
@@ -46,7 +38,7 @@ public class RulesTests
     [Fact]
     public void YouthPlayerOpensTheYouthDataCard()
     {
-        FreshEngine();
+        Play.FreshEngine();
         new GameObject("UIManager").AddComponent<UIManager>();
         AvatarManager avatars = new GameObject("AvatarManager").AddComponent<AvatarManager>();
         foreach (FieldInfo f in typeof(AvatarManager).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.FieldType == typeof(Sprite[])))

@@ -20,13 +20,7 @@ public class UserCreationTests
         Host.Reset();
         _log.Clear();
         Host.LogMessage += (kind, text) => { if (kind == "Error" || kind == "Exception") _log.Add(text); };
-        CompetitionManager.HardReset();
-        MailManager.HardReset();
-        TickerTapeList.HardReset();
-        TransferMarket.HardReset();
-        StaffTransferMarket.HardReset();
-        YouthManager.HardReset();
-        typeof(JobManager).GetField("_currentJobs", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Job[8]);
+        Play.ResetStatics();
         string save = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
         string data = Path.Combine(Path.GetDirectoryName(source), "..", "src", "Assets", "StreamingAssets");
         Directory.CreateDirectory(save);
@@ -201,34 +195,6 @@ public class UserCreationTests
         Assert.Equal(club.ClubID, user.club);
         Assert.False(user.RunningCustomClub());
         Assert.Equal("Game Hub", LoadingScene.s_sceneToLoad);
-        Host.Frame();
-        Assert.Equal("Loading", _sceneLoaded);
-    }
-
-    [Fact]
-    public void CustomClubHasAFullSquadAndTheNewManager()
-    {
-        StartNewGame();
-        User user = NewManager();
-
-        ClubCreation_Panel creation = Find<ClubCreation_Panel>();
-        creation.BringIn();
-        creation._clubName.text = "Harbour Town";
-        creation._stadiumName.text = "Quay Park";
-        creation.SetCountry(1);
-        creation.SetKitStyle(2);
-        creation.Apply();
-        creation.Apply();
-
-        Club club = GameManager.Instance.GetMyClub();
-        Assert.Equal("Harbour Town", club.ClubName);
-        Assert.Equal(Country.England, club.Country);
-        Assert.Equal(club.ClubID, user.club);
-        Assert.True(user.RunningCustomClub());
-        Assert.True(club._squadController.GetPlayerCount() >= 18);
-        Assert.Contains(club._squadController.GetPlayers(), p => p.GetRole() == PlayerRole.GoalKeeper);
-        Assert.All(club._squadController.GetPlayers(), p => Assert.InRange(p.Overall, 45, 53));
-        Assert.Equal(-1, club.GetStaffMember(StaffType.Manager).StaffID);
         Host.Frame();
         Assert.Equal("Loading", _sceneLoaded);
     }
