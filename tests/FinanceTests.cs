@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
 using UnityEngine;
@@ -12,10 +11,7 @@ public class FinanceTests
     // Two clubs read from data as Club.txt and Player.txt hold them, set up the way a new game sets them up.
     private static List<Club> NewGame(int userClub)
     {
-        Host.Reset();
-        string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(folder);
-        Host.SetPaths(folder, folder, folder);
+        Play.FreshEngine();
         MailManager.HardReset();
         TransferMarket.HardReset();
         DateManager.SetDate(new DateTime(2017, 9, 4));

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using Newtonsoft.Json;
@@ -15,10 +14,7 @@ public class MatchDayTests
     // sets them up; the user manages the first.
     private static List<Club> NewGame(params string[] names)
     {
-        Host.Reset();
-        string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(folder);
-        Host.SetPaths(folder, folder, folder);
+        Play.FreshEngine();
         PlayerPrefs.SetInt("originalfilescopied", 1);
         MailManager.HardReset();
         TransferMarket.HardReset();
