@@ -16,6 +16,7 @@ static class Program
     static readonly List<string> _log = new List<string>();
     static bool _advancing;
     static Dictionary<BasePanel, string> _shown = new Dictionary<BasePanel, string>();
+    static readonly Dictionary<BasePanel, List<string>> _during = new Dictionary<BasePanel, List<string>>();
 
     static int Main(string[] args)
     {
@@ -121,13 +122,16 @@ static class Program
         return ActivePanels().Any(p => p is ActiveMatch_Panel) || (Scenes.Current == Scenes.Names[0] && !ActivePanels().Any());
     }
 
-    // The active panels' texts, but the news bar's, which scroll for ever.
+    // The active panels' texts, but the news bar's, which scroll for ever; each panel's are kept till the screen prints.
     static string Screen()
     {
         var s = new StringBuilder(Scenes.Current);
         foreach (BasePanel panel in ActivePanels())
+        {
+            var texts = _during[panel] = new List<string>();
             foreach (Text text in panel.GetComponentsInChildren<Text>())
-                if (!UnderNewsBar(text.transform)) s.Append('|').Append(text.text);
+                if (!UnderNewsBar(text.transform)) { s.Append('|').Append(text.text); texts.Add(text.text); }
+        }
         return s.ToString();
     }
 
@@ -170,6 +174,11 @@ static class Program
     {
         DateTime date = DateManager.GetDate();
         Console.WriteLine("== " + Scenes.Current + (date.Year > 1 ? ", " + date.ToString("d MMM yyyy", CultureInfo.InvariantCulture) : ""));
+        // a panel shown and gone within the step (a pop-up that closes itself): the texts it showed last
+        foreach (var gone in _during.Where(p => p.Key && !p.Key.IsActive() && !_shown.ContainsKey(p.Key)))
+            Console.WriteLine("[" + gone.Key.GetType().Name + " \"" + gone.Key.name + "\"] shown and gone: "
+                + string.Join(" | ", gone.Value.Select(Shown).Where(t => t.Trim().Length > 0)));
+        _during.Clear();
         var shown = new Dictionary<BasePanel, string>();
         foreach (BasePanel panel in ActivePanels())
         {
@@ -240,6 +249,11 @@ static class Program
         {
             string[] args = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).ToArray();
             if (PaidOnly.Contains(typeName + "." + member)) throw new ArgumentException(lhs + " is called by a completed purchase only");
+            if (member == "onClick")   // the object's own button: what the game wired to it in code
+            {
+                (((Component)target).GetComponent<Button>() ?? throw new ArgumentException(typeName + " has no button")).onClick.Invoke();
+                return;
+            }
             MethodInfo m = type.GetMethods(BindingFlags.Instance | BindingFlags.Public)
                 .FirstOrDefault(x => x.Name == member && x.GetParameters().Count(p => !p.IsOptional) <= args.Length && x.GetParameters().Length >= args.Length)
                 ?? throw new ArgumentException(typeName + " has no handler " + member + " taking " + args.Length + " argument(s)");
@@ -264,7 +278,8 @@ static class Program
             case Toggle toggle: toggle.isOn = Convert(value, typeof(bool)).Equals(true); break;
             case Slider slider: slider.value = float.Parse(value, CultureInfo.InvariantCulture); break;
             case Dropdown dropdown: dropdown.value = int.Parse(value); break;
-            default: throw new ArgumentException(lhs + " is not a field, toggle, slider or option list");
+            case ScrollRect scroll: scroll.content.anchoredPosition += new Vector2(0f, float.Parse(value, CultureInfo.InvariantCulture)); break;
+            default: throw new ArgumentException(lhs + " is not a field, toggle, slider, option list or scrolling list");
         }
     }
 
@@ -273,6 +288,14 @@ static class Program
         if (t == typeof(string)) return s;
         if (t == typeof(bool)) return s == "on" || s == "true" || s == "1";
         if (t.IsEnum) return Enum.Parse(t, s, true);
+        if (typeof(Component).IsAssignableFrom(t))   // `Type[i]`: the i-th active component of that type
+        {
+            Match m = Regex.Match(s, @"^(\w+)\[(\d+)\]$");
+            Type named = m.Success ? typeof(BasePanel).Assembly.GetType(m.Groups[1].Value) : null;
+            var all = named != null && t.IsAssignableFrom(named) ? Active(named) : throw new ArgumentException("expected a " + t.Name + " as Type[i]: " + s);
+            int i = int.Parse(m.Groups[2].Value);
+            return i < all.Count ? all[i] : throw new ArgumentException("no active " + s);
+        }
         return System.Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
     }
 }

@@ -346,12 +346,19 @@ namespace UnityEngine
         {
             if (c._filled || c._destroyed) return;
             c._filled = true;
-            FillFields(c, c, chain, created, 0);
+            FillFields(c, c, c._gameObject, chain, created, 0);
         }
 
-        static void FillFields(object target, Component owner, List<Component> chain, List<Component> created, int depth)
+        static void FillFields(object target, Component owner, GameObject parent, List<Component> chain, List<Component> created, int depth)
         {
             var game = owner.GetType().Assembly;
+            // a [Serializable] object with a gameObject of its own holds its other parts under it, as a scene does
+            var own = target is Component ? null : target.GetType().GetField("gameObject");
+            if (own != null && own.FieldType == typeof(GameObject))
+            {
+                if ((GameObject)own.GetValue(target) == null) own.SetValue(target, NewChild(parent, "gameObject"));
+                parent = (GameObject)own.GetValue(target);
+            }
             foreach (var f in SerializedFields(target.GetType()))
             {
                 Type ft = f.FieldType;
@@ -370,7 +377,7 @@ namespace UnityEngine
                         for (int i = 0; i < items.Count; i++)
                         {
                             if (items[i] == null) items[i] = Activator.CreateInstance(element, true);
-                            FillFields(items[i], owner, chain, created, depth + 1);
+                            FillFields(items[i], owner, parent, chain, created, depth + 1);
                         }
                     }
                 }
@@ -378,19 +385,19 @@ namespace UnityEngine
                 {
                     if (depth >= 7) continue;
                     if (value == null) f.SetValue(target, value = Activator.CreateInstance(ft, true));
-                    FillFields(value, owner, chain, created, depth + 1);
+                    FillFields(value, owner, parent, chain, created, depth + 1);
                 }
                 else if (value == null && typeof(Object).IsAssignableFrom(ft))
                 {
-                    var found = Resolve(ft, f.Name, owner, chain, created);
+                    var found = Resolve(ft, f.Name, owner, parent, chain, created);
                     if ((object)found != null) f.SetValue(target, found);
                 }
             }
         }
 
-        static Object Resolve(Type type, string fieldName, Component owner, List<Component> chain, List<Component> created)
+        static Object Resolve(Type type, string fieldName, Component owner, GameObject parent, List<Component> chain, List<Component> created)
         {
-            if (type == typeof(GameObject)) return NewChild(owner._gameObject, fieldName);
+            if (type == typeof(GameObject)) return NewChild(parent, fieldName);
             if (!typeof(Component).IsAssignableFrom(type))
                 return type.IsAbstract || type == typeof(Object) ? null : (Object)Activator.CreateInstance(type, true);
             // the game's own components are found on the scenes' root objects (managers, panels)
@@ -407,7 +414,7 @@ namespace UnityEngine
             // a panel (a component with its own Canvas) is one object in a scene: one blank serves every field of its type
             bool panel = type.GetCustomAttributes(typeof(RequireComponent), true).Any(r => ((RequireComponent)r)._type == typeof(Canvas));
             if (panel && _blanks.TryGetValue(type, out var blank) && !blank._destroyed) return blank;
-            var child = NewChild(owner._gameObject, fieldName);
+            var child = NewChild(parent, fieldName);
             int first = created.Count;
             var comp = Add(child, type, created);
             if (panel) _blanks[type] = comp;

@@ -222,13 +222,21 @@ namespace UnityEngine.UI
         [SerializeField] RectTransform m_Content;
         [SerializeField] RectTransform m_Viewport;
         bool m_Horizontal = true, m_Vertical = true;
+        Vector2 m_PrevPosition;
 
         public RectTransform content { get { return m_Content; } set { m_Content = value; } }
         public RectTransform viewport => m_Viewport;
         public bool horizontal { get { return m_Horizontal; } set { m_Horizontal = value; } }
         public bool vertical { get { return m_Vertical; } set { m_Vertical = value; } }
 
-        protected virtual void LateUpdate() { }
+        // The content moved (dragged, or moved by a listener): the listeners hear of it, once a frame.
+        protected virtual void LateUpdate()
+        {
+            if (m_Content == null || m_Content.anchoredPosition.Equals(m_PrevPosition)) return;
+            m_PrevPosition = m_Content.anchoredPosition;
+            onValueChanged.Invoke(m_PrevPosition);
+        }
+
         public virtual void OnBeginDrag(PointerEventData eventData) { }
         public virtual void OnEndDrag(PointerEventData eventData) { }
     }

@@ -360,7 +360,7 @@ namespace UnityEngine
         public static string streamingAssetsPath => Engine.StreamingAssetsPath;
         public static int targetFrameRate { get { return _targetFrameRate; } set { _targetFrameRate = value; } }
         public static void Quit() => Engine.QuitRequested = true;
-        public static void OpenURL(string url) => Console.Error.WriteLine("Open URL: " + url);
+        public static void OpenURL(string url) => Host.Log("Log", "Open URL: " + url);
 
         // The machine's language; languages the game does not name come back as Unity's "Unknown" (42).
         public static SystemLanguage systemLanguage
