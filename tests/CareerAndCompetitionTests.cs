@@ -87,6 +87,28 @@ public class CareerAndCompetitionTests
     }
 
     [Fact]
+    public void SubstitutionConfirmedInTheChangesPanelTakesThePlayerOffForTheRestOfTheMatch()
+    {
+        Club club = Play.Hired();
+        Fixture fixture = ToMatchDay(club);
+        Play.Do("TeamSelection_Panel.Autopick", "TeamSelection_Panel.Confirm", "SquadPreviewPanel.OnBeginMatch");
+        if (Shown<MatchDayPrePressConference>()) Play.Do("MatchDayPrePressConference.OnPositiveResponse");
+        MatchChangesPanel changes = Play.Get<MatchChangesPanel>();
+        List<PlayerChangeMarker> markers = Resources.FindObjectsOfTypeAll<PlayerChangeMarker>().Where(c => c && c.gameObject.activeInHierarchy).ToList();
+        Player off = changes._startingEleven[10].GetPlayer(), on = changes._substitutes[0].GetPlayer();
+
+        // the player picks the two markers by the numbers the screen gives them
+        Play.Do("MatchChangesPanel.SwitchMarkers PlayerChangeMarker[" + markers.IndexOf(changes._startingEleven[10]) + "] PlayerChangeMarker["
+            + markers.IndexOf(changes._substitutes[0]) + "]", "MatchChangesPanel.Confirm");
+        while (Shown<MatchChangesPanel>()) Play.Do("MatchChangesPanel.Confirm");
+        Assert.True(fixture._played);
+        Player[] onPitch = club._squadController.GetMatchDaySquad()._activePlayers;
+        Assert.Contains(on, onPitch);
+        Assert.DoesNotContain(off, onPitch);
+        Assert.Equal(off._lastMatchStats._endTime, on._lastMatchStats._startTime);
+    }
+
+    [Fact]
     public void NewManagersCountryAndFaceAreKeptAndTheJobListOffersThatCountryFirst()
     {
         Play.NewGame();

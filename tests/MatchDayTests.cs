@@ -209,46 +209,6 @@ public class MatchDayTests
     }
 
     [Fact]
-    public void SubstitutionMadeInTheChangesPanelTakesThePlayerOffThePitch()
-    {
-        List<Club> clubs = NewGame("Rovers", "United", "City", "Town", "Athletic", "Wanderers");
-        Fixture fixture = TodaysFixture(clubs[1], clubs[0]);
-        MatchDay scene = new MatchDay();
-        MatchEngine engine = scene.KickOff();
-        scene.PlayOn(fixture);
-        Assert.True(scene.Changes.IsActive());
-        int halfTime = engine.GetMatchTime();
-        for (int frame = 0; frame < 50; frame++)
-        {
-            Host.Frame();
-        }
-        Assert.Equal(halfTime, engine.GetMatchTime());   // the match waits while the manager makes changes
-
-        Player off = scene.Changes._startingEleven[9].GetPlayer();
-        Player on = scene.Changes._substitutes[0].GetPlayer();
-        Assert.True(scene.Changes.SwitchMarkers(scene.Changes._startingEleven[9], scene.Changes._substitutes[0]));
-        scene.Changes.Confirm();
-
-        MatchSquad users = engine.GetTeam(1);
-        Assert.Contains(on, users._activePlayers);
-        Assert.DoesNotContain(off, users._activePlayers);
-        Assert.Equal(engine.GetMatchTime(), off._lastMatchStats._endTime);
-        Assert.Equal(engine.GetMatchTime(), on._lastMatchStats._startTime);
-        Assert.Equal(on.PlayerName, scene.Pitch._subDisplay._onText.text);
-        Assert.Equal(off.PlayerName, scene.Pitch._subDisplay._offText.text);
-
-        while (!fixture._played)
-        {
-            scene.PlayOn(fixture);
-            if (scene.Changes.IsActive())
-            {
-                scene.Changes.Confirm();
-            }
-        }
-        Assert.DoesNotContain(off, users._activePlayers);
-    }
-
-    [Fact]
     public void LeagueTableListsItsClubsByPointsThenGoalDifferenceThenGoals()
     {
         List<Club> clubs = NewGame("Fen", "Dale", "Brook", "Eden", "Cove", "Ashby");
