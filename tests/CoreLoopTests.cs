@@ -128,6 +128,7 @@ public class CoreLoopTests
     public void CorruptSaveFallsBackToTheSaveBeforeAndWhenAllAreCorruptRestartsANewGame()
     {
         Club club = Play.Hired();
+        int rating = DataManager.Instance.CurrentUser.managerialRating;
         int before = PlayerPrefs.GetInt("LastSave");
         Play.Do("Newspaper.OnDismiss", "OptionsPanel.BringIn", "OptionsPanel.OnSaveGame");
         int slot = PlayerPrefs.GetInt("LastSave");
@@ -143,6 +144,7 @@ public class CoreLoopTests
         Assert.Equal("Game Hub", Scenes.Current);
         Assert.Equal(club.ClubID, GameManager.Instance.GetMyClub().ClubID);
         Assert.True(File.Exists(Path.Combine(save, "CorruptData", "Staff.txt")));
+        Assert.Equal(rating, DataManager.Instance.CurrentUser.managerialRating);   // no coaching licence from the fallback
 
         foreach (string staff in Directory.GetFiles(save, "Staff.txt", SearchOption.AllDirectories).Where(f => Path.GetDirectoryName(f) != save))
         {

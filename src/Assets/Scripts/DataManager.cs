@@ -519,7 +519,7 @@ public class DataManager : MonoBehaviour
                 }
 
                 backedUpRep = CurrentUser.reputation;
-                PlayerPrefs.SetInt("Badge", CurrentUser.GetCoachingLevel());
+                PlayerPrefs.SetInt("Badge", (CurrentUser.managerialRating - 40) / 10);
 
                 hasUserData = true;
             }

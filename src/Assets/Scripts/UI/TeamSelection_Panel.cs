@@ -240,7 +240,7 @@ public class TeamSelection_Panel : BasePanel
         }
         float widthAlter = _pitchDisplay.rect.height / 23f;
         float heightAlter = _pitchDisplay.rect.width / 21f;
-        _matchSquad._formation = (FormationID)_formationDropdown.value;
+        _formationDropdown.value = (int)_matchSquad._formation;
         if(_matchSquad!= null)
         {
 

@@ -210,7 +210,7 @@ public class MatchChangesPanel : BasePanel
         float yPlacementUnit = _pitchDisplay.rect.height / 23f;
         float xPlacementUnit = _pitchDisplay.rect.width / 21f;
 
-        _matchSquad._formation = (FormationID)_formationDropdown.value;
+        _formationDropdown.value = (int)_matchSquad._formation;
 
         if (_matchSquad != null)
         {

@@ -67,6 +67,7 @@ public class TransferMarketMain_Panel : BasePanel {
         {
             for (int i = 0; i < transfers.Count; ++i)
             {
+                if (transfers[i].fee < 0) continue; // A loan player
                 if (transfers[i].from != null && transfers[i].from.ClubID == myClub.ClubID)
                 {
                     feesRecievedTotal += transfers[i].fee;
