@@ -162,7 +162,7 @@ public class CoreLoopTests
     {
         Club club = Play.Hired();
         int lastSave = PlayerPrefs.GetInt("LastSave");
-        StepUntil(() => DateManager.GetDate() >= new DateTime(2017, 7, 2));
+        StepUntil(() => DateManager.GetDate() >= new DateTime(2017, 7, 1));
 
         Assert.False(CalendarDisplay._isActive);
         Assert.False(UIManager.Instance.InputLocked());

@@ -44,6 +44,11 @@ public class SquadAndTransfersTests
     private static void ReadMessages()
     {
         Play.Do("Newspaper.OnDismiss");
+        ReadTickers();
+    }
+
+    private static void ReadTickers()
+    {
         while (Resources.FindObjectsOfTypeAll<TickerTapePopUp>().Any(t => t && t.IsActive()))
         {
             Play.Do("TickerTapePopUp.OnDecline");
@@ -103,7 +108,10 @@ public class SquadAndTransfersTests
         OpenWindow();
         Player listed = club._squadController.GetPlayers()[1];
         Player released = club._squadController.GetPlayers()[2];
-        Assert.True(club._squadController.GetPlayerCount() < 19);
+        while (club._squadController.GetPlayerCount() > 18)   // a squad cut below what the board keeps
+        {
+            club._squadController.ReleasePlayer(club._squadController.GetPlayers().Last(), false);
+        }
 
         Play.Do("SquadDisplayPanel.BringIn", Entry(club, listed) + ".Pressed", "PlayerInfo_Panel.OnClickTransferListPlayer", "TransferListPlayerPopUp.OnAccept",
             "SquadDisplayPanel.BringIn", Entry(club, released) + ".Pressed", "PlayerInfo_Panel.OnClickTerminateContract", "StaffTerminateContractPopUp.OnAccept");
@@ -128,11 +136,15 @@ public class SquadAndTransfersTests
         Club club = Play.Hired();
         OpenWindow();
         club._financeController.ClubInvestment(FinanceController.InvestmentType.Global);   // funds for a fee
-        // two players of other clubs who would join the user's club, in a position no one is listed in, put on the transfer list at their asking price
+        // two players of other clubs who would join the user's club, put on the transfer list at their asking price, alone there in their position
         List<Player> targets = DataManager.Instance.Players.Where(p => p.GetClub() != null && p.GetClub() != club && p.IsPoachable() && p.IsPlayerAttractedToClub(club)
-            && p.GetGenericPlayerValuation() > 0 && p.GetGenericPlayerValuation() < club._financeController.GetRemainingTransferBudget(true)
-            && !TransferMarket.s_transferList.Any(l => l.Position == p.Position)).GroupBy(p => p.Position).First(g => g.Count() > 1).Take(2).ToList();
+            && p.GetGenericPlayerValuation() > 0 && p.GetGenericPlayerValuation() < club._financeController.GetRemainingTransferBudget(true))
+            .GroupBy(p => p.Position).First(g => g.Count() > 1).Take(2).ToList();
         Player bought = targets[0], loaned = targets[1];
+        foreach (Player other in TransferMarket.s_transferList.Where(l => l.Position == bought.Position).ToList())
+        {
+            other.Unlist();
+        }
         Club seller = bought.GetClub();
         bought.TransferListPlayer(bought.GetMinTransferFee(true));
         loaned.TransferListPlayer(loaned.GetMinTransferFee(true));
@@ -195,6 +207,25 @@ public class SquadAndTransfersTests
 
         Play.Do("PurchaseCoinsPopUp.Dismiss", "ScoutPanel.BringIn", "SearchDisplay[0].CancelSearch");
         Assert.False(TransferMarket.DoesScoutSearchAlreadyExist(PlayingPosition.CF));
+    }
+
+    [Fact]
+    public void ScoutSearchOnANewGameFindsPlayersOfOtherClubsForTheShortlist()
+    {
+        Club club = Play.Hired();
+        club._financeController.ClubInvestment(FinanceController.InvestmentType.Global);   // funds for a fee
+        ReadMessages();
+
+        Play.Do("ScoutPanel.BringIn", "ScoutPanel.SearchPressed 0", "ScoutSearch_Panel._posDD = 8", "ScoutSearch_Panel.SearchClicked", "TickerTapePopUp.OnDecline");
+        for (int i = 0; i < 60 && TransferMarket.DoesScoutSearchAlreadyExist(PlayingPosition.CF); i++)
+        {
+            Play.Do("HomeScreen_Panel.BringIn", "HomeScreen_Panel.AdvancePressed");
+            ReadTickers();
+        }
+
+        List<Player> found = DataManager.Instance.Players.Where(p => TransferMarket.IsShortlisted(p) && TransferMarket.GetShortlistedBy(p) == StaffType.Scout).ToList();
+        Assert.NotEmpty(found);
+        Assert.All(found, p => Assert.True(p.Position == PlayingPosition.CF && p.GetClub() != null && p.GetClub() != club));
     }
 
     [Fact]
