@@ -105,6 +105,8 @@ static class Program
         {
             Host.Frame();
             n++;
+            Hints hints = Scenes.Current == "Loading" ? UnityEngine.Object.FindObjectOfType<Hints>() : null;   // the loading screen's hint, once
+            if (hints && hints._hintText.text.Length > 0 && !_log.Contains("hint: " + hints._hintText.text)) _log.Add("hint: " + hints._hintText.text);
             string now = Screen();
             still = now == screen ? still + 1 : 0;
             screen = now;
@@ -249,6 +251,7 @@ static class Program
         {
             string[] args = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).ToArray();
             if (PaidOnly.Contains(typeName + "." + member)) throw new ArgumentException(lhs + " is called by a completed purchase only");
+            if (target is ResignPopup rp && member == "ResignPressed" && !rp.CanResignBtns.Any(b => b && b.activeInHierarchy)) throw new ArgumentException(lhs + " is refused while the pop-up shows no resign button");
             if (member == "onClick")   // the object's own button: what the game wired to it in code
             {
                 (((Component)target).GetComponent<Button>() ?? throw new ArgumentException(typeName + " has no button")).onClick.Invoke();

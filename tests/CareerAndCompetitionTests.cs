@@ -141,6 +141,8 @@ public class CareerAndCompetitionTests
         ReadMessages();
         Play.Do("HomeScreen_Panel.AdvancePressed");   // a day on: on the 7th of June the unemployment hub rolls the calendar on by itself
         ReadMessages();
+        // the board allows a resignation after ninety days at the club (ResignPopup.BringIn)
+        DataManager.Instance.CurrentUser._currentClubRecords.startDate = DateManager.GetDate().AddDays(-90).ToString("M/d/yyyy");
         Play.Do("MainHubManager.OnResign", "ResignPopup.ResignPressed");
         Assert.Equal("Unemployment", Scenes.Current);
         Assert.Null(GameManager.Instance.GetMyClub());
