@@ -149,7 +149,7 @@ static class Program
     }
 
     // Active instances of a component type, in a stable order; `Type[i]` in input and output counts in this order.
-    static List<Component> Active(Type t)
+    internal static List<Component> Active(Type t)
     {
         return Resources.FindObjectsOfTypeAll(t).Cast<Component>().Where(c => c && c.gameObject.activeInHierarchy).ToList();
     }
@@ -232,14 +232,7 @@ static class Program
         string lhs = eq < 0 ? line.Split(' ')[0] : line.Substring(0, eq).Trim();
         int dot = lhs.IndexOf('.');
         if (dot < 0) throw new ArgumentException("expected Component.Handler or Component.field = value");
-        string typeName = lhs.Substring(0, dot), member = lhs.Substring(dot + 1);
-        int index = 0;
-        if (typeName.EndsWith("]"))
-        {
-            int b = typeName.IndexOf('[');
-            index = int.Parse(typeName.Substring(b + 1, typeName.Length - b - 2));
-            typeName = typeName.Substring(0, b);
-        }
+        string typeName = Indexed(lhs.Substring(0, dot), 0, out int index), member = lhs.Substring(dot + 1);
         Type type = typeof(BasePanel).Assembly.GetType(typeName) ?? throw new ArgumentException("no component " + typeName);
         var all = Active(type);   // a navigation button brings in a hidden panel: BringIn reaches the hidden ones too
         if (member == "BringIn" && eq < 0)
@@ -265,13 +258,7 @@ static class Program
         }
 
         string value = line.Substring(eq + 3).Trim();
-        int element = -1;
-        if (member.EndsWith("]"))
-        {
-            int b = member.IndexOf('[');
-            element = int.Parse(member.Substring(b + 1, member.Length - b - 2));
-            member = member.Substring(0, b);
-        }
+        member = Indexed(member, -1, out int element);
         FieldInfo f = Scenes.Field(type, member) ?? throw new ArgumentException(typeName + " has no field " + member);
         object current = f.GetValue(target);
         if (element >= 0) current = ((Array)current).GetValue(element);
@@ -286,6 +273,16 @@ static class Program
         }
     }
 
+    // `Name[i]`: Name, and i in `index` (`none` where no index is written)
+    static string Indexed(string s, int none, out int index)
+    {
+        index = none;
+        if (!s.EndsWith("]")) return s;
+        int b = s.IndexOf('[');
+        index = int.Parse(s.Substring(b + 1, s.Length - b - 2));
+        return s.Substring(0, b);
+    }
+
     static object Convert(string s, Type t)
     {
         if (t == typeof(string)) return s;
@@ -293,10 +290,8 @@ static class Program
         if (t.IsEnum) return Enum.Parse(t, s, true);
         if (typeof(Component).IsAssignableFrom(t))   // `Type[i]`: the i-th active component of that type
         {
-            Match m = Regex.Match(s, @"^(\w+)\[(\d+)\]$");
-            Type named = m.Success ? typeof(BasePanel).Assembly.GetType(m.Groups[1].Value) : null;
-            var all = named != null && t.IsAssignableFrom(named) ? Active(named) : throw new ArgumentException("expected a " + t.Name + " as Type[i]: " + s);
-            int i = int.Parse(m.Groups[2].Value);
+            Type named = typeof(BasePanel).Assembly.GetType(Indexed(s, -1, out int i));
+            var all = named != null && i >= 0 && t.IsAssignableFrom(named) ? Active(named) : throw new ArgumentException("expected a " + t.Name + " as Type[i]: " + s);
             return i < all.Count ? all[i] : throw new ArgumentException("no active " + s);
         }
         return System.Convert.ChangeType(s, t, CultureInfo.InvariantCulture);

@@ -94,7 +94,7 @@ public class CareerAndCompetitionTests
         Play.Do("TeamSelection_Panel.Autopick", "TeamSelection_Panel.Confirm", "SquadPreviewPanel.OnBeginMatch");
         if (Shown<MatchDayPrePressConference>()) Play.Do("MatchDayPrePressConference.OnPositiveResponse");
         MatchChangesPanel changes = Play.Get<MatchChangesPanel>();
-        List<PlayerChangeMarker> markers = Resources.FindObjectsOfTypeAll<PlayerChangeMarker>().Where(c => c && c.gameObject.activeInHierarchy).ToList();
+        List<Component> markers = Program.Active(typeof(PlayerChangeMarker));
         Player off = changes._startingEleven[10].GetPlayer(), on = changes._substitutes[0].GetPlayer();
 
         // the player picks the two markers by the numbers the screen gives them

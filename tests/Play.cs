@@ -80,6 +80,6 @@ public static class Play
     // The active instance of a component, as the start numbers them.
     public static T Get<T>(int index = 0) where T : Component
     {
-        return Resources.FindObjectsOfTypeAll<T>().Where(c => c && c.gameObject.activeInHierarchy).ElementAt(index);
+        return (T)Program.Active(typeof(T))[index];
     }
 }
