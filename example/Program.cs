@@ -247,7 +247,9 @@ static class Program
             if (target is ResignPopup rp && member == "ResignPressed" && !rp.CanResignBtns.Any(b => b && b.activeInHierarchy)) throw new ArgumentException(lhs + " is refused while the pop-up shows no resign button");
             if (member == "onClick")   // the object's own button: what the game wired to it in code
             {
-                (((Component)target).GetComponent<Button>() ?? throw new ArgumentException(typeName + " has no button")).onClick.Invoke();
+                Button button = ((Component)target).GetComponent<Button>() ?? throw new ArgumentException(typeName + " has no button");
+                if (!button.interactable) throw new ArgumentException(lhs + " is not interactable: the game has switched the button off");
+                button.onClick.Invoke();
                 return;
             }
             MethodInfo m = type.GetMethods(BindingFlags.Instance | BindingFlags.Public)

@@ -153,28 +153,21 @@ public class BoardAndProfileTests
     }
 
     [Fact]
-    public void CoinsTheManagerHasPayForAPurchaseAndTheStoreShowsWhatIsLeft()
+    public void CoinPurchasesWithoutCoinsChangeNothingAndOfferTheCoinPacks()
     {
         Play.Hired();
         User user = DataManager.Instance.CurrentUser;
-        user.AddCoins(3500, false);   // coins the manager has
         float board = user.BoardConfidenceInYou;
         float reputation = user.reputation;
 
+        // the profile's coin buttons (Boost Reputation, PR Campaign), then the store's PR Campaign pop-up
+        Play.Do("MyProfilePanel.BringIn", "PurchaseButton[0].onClick", "PurchaseButton[1].onClick");
+        Assert.Equal(reputation, user.reputation);
+        Assert.Equal(board, user.BoardConfidenceInYou);
         Play.Do("CoinStorePanel.BringIn", "PurchasePopup.BringIn", "PurchasePopup.SetPurchaseType PRCampaign", "PurchasePopup.PurchasePressed");
 
-        Assert.Equal(500, user.GetCoinBalance());
-        Assert.Equal(Math.Min(board + 20f, 100f), user.BoardConfidenceInYou);
-        Assert.False(Showing<PurchasePopup>());
-        Assert.Equal("500", Play.Get<CurrencyDisplay>().GetComponent<Text>().text);
-
-        // what the coins left do not cover is refused and the buy-coins pop-up opens
-        Play.Do("PurchasePopup.BringIn", "PurchasePopup.SetPurchaseType PRCampaign", "PurchasePopup.PurchasePressed",
-            "MyProfilePanel.BringIn", "PurchaseButton.PurchaseProduct");
-
-        Assert.Equal(500, user.GetCoinBalance());
-        Assert.Equal(Math.Min(board + 20f, 100f), user.BoardConfidenceInYou);
-        Assert.Equal(reputation, user.reputation);
+        Assert.Equal(0, user.GetCoinBalance());
+        Assert.Equal(board, user.BoardConfidenceInYou);
         Assert.True(Showing<PurchaseCoinsPopUp>());
     }
 

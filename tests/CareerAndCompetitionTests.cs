@@ -109,6 +109,33 @@ public class CareerAndCompetitionTests
     }
 
     [Fact]
+    public void ChangesPanelOpenedAgainAfterThreeSubstitutionsListsEachPlayerOnce()
+    {
+        Club club = Play.Hired();
+        ToMatchDay(club);
+        Play.Do("TeamSelection_Panel.Autopick", "TeamSelection_Panel.Confirm", "SquadPreviewPanel.OnBeginMatch");
+        if (Shown<MatchDayPrePressConference>()) Play.Do("MatchDayPrePressConference.OnPositiveResponse");
+        MatchChangesPanel changes = Play.Get<MatchChangesPanel>();
+        for (int i = 0; i < 3; i++)
+        {
+            List<Component> markers = Program.Active(typeof(PlayerChangeMarker));
+            Play.Do("MatchChangesPanel.SwitchMarkers PlayerChangeMarker[" + markers.IndexOf(changes._startingEleven[8 + i]) + "] PlayerChangeMarker["
+                + markers.IndexOf(changes._substitutes[i]) + "]");
+        }
+
+        // confirmed, then opened again twice with the match panel's changes button while the second half is played
+        MatchSquad squad = club._squadController.GetMatchDaySquad();
+        for (int i = 0; i < 3; i++)
+        {
+            Program.Input("MatchChangesPanel.Confirm");
+            for (int frame = 0; frame < 20; frame++) Host.Frame();
+            Assert.Empty(squad._reserves.Intersect(squad._activePlayers));
+            Assert.Equal(squad._reserves.Count, squad._reserves.Distinct().Count());
+            if (i < 2) Play.Do("ActiveMatch_Panel.MakeChanges");
+        }
+    }
+
+    [Fact]
     public void NewManagersCountryAndFaceAreKeptAndTheJobListOffersThatCountryFirst()
     {
         Play.NewGame();

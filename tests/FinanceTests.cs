@@ -12,8 +12,6 @@ public class FinanceTests
     private static List<Club> NewGame(int userClub)
     {
         Play.FreshEngine();
-        MailManager.HardReset();
-        TransferMarket.HardReset();
         DateManager.SetDate(new DateTime(2017, 9, 4));
 
         new GameObject("UIManager").AddComponent<UIManager>();
@@ -31,7 +29,6 @@ public class FinanceTests
             ",\"Wage\":2000,\"ContractStart\":\"7/1/2016\",\"ContractEnd\":\"6/30/2020\",\"Position\":" + (i % 9) + ",\"Potential\":75,\"Fitness\":100,\"Goalkeeping\":60,\"Defending\":60," +
             "\"Midfielding\":60,\"Attacking\":60,\"Finishing\":60,\"Overall\":" + (58 + i % 10) + "}")) + "]");
 
-        CompetitionManager.HardReset();
         CompetitionManager.InitialiseLeagues();
         foreach (Club club in data.Clubs)
         {

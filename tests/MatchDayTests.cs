@@ -16,9 +16,6 @@ public class MatchDayTests
     {
         Play.FreshEngine();
         PlayerPrefs.SetInt("originalfilescopied", 1);
-        MailManager.HardReset();
-        TransferMarket.HardReset();
-        FixtureManager.HardReset();
         DateManager.SetDate(new DateTime(2017, 9, 2));
 
         new GameObject("UIManager").AddComponent<UIManager>();
@@ -42,7 +39,6 @@ public class MatchDayTests
             ",\"Wage\":2000,\"ContractStart\":\"7/1/2016\",\"ContractEnd\":\"6/30/2020\",\"Position\":" + (i % 9) + ",\"Potential\":75,\"Fitness\":100,\"Morale\":70,\"Goalkeeping\":60,\"Defending\":60," +
             "\"Midfielding\":60,\"Attacking\":60,\"Finishing\":60,\"Overall\":" + (58 + i % 10) + "}")) + "]");
 
-        CompetitionManager.HardReset();
         CompetitionManager.InitialiseLeagues();
         foreach (Club club in data.Clubs)
         {

@@ -12,10 +12,11 @@ public static class Play
 {
     public static readonly List<string> Errors = new List<string>();
 
-    // The engine without a scene, its folders in a new temporary folder.
+    // The engine without a scene, its folders in a new temporary folder, the game's statics as a new process has them.
     public static void FreshEngine()
     {
         Host.Reset();
+        ResetStatics();
         string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
         Host.SetPaths(folder, folder, folder);

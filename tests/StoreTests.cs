@@ -11,7 +11,6 @@ public class StoreTests
         new GameObject("UIManager").AddComponent<UIManager>();
         DataManager data = new GameObject("DataManager").AddComponent<DataManager>();
         data.CurrentUser = new User();
-        data.CurrentUser.AddCoins(250, false);
         int level = data.CurrentUser.GetCoachingLevel();
         StoreManager store = new GameObject("StoreManager").AddComponent<StoreManager>();
         Assert.NotNull(store.StoreController);
@@ -19,7 +18,7 @@ public class StoreTests
         StoreManager.Instance.InitiatePurchase("CoinPack3");
         StoreManager.Instance.RestorePurchases();
 
-        Assert.Equal(250, data.CurrentUser.GetCoinBalance());
+        Assert.Equal(0, data.CurrentUser.GetCoinBalance());
         Assert.Equal(level, data.CurrentUser.GetCoachingLevel());
         Assert.False(UIManager.Instance.InputLocked());
     }

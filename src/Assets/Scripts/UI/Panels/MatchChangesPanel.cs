@@ -254,6 +254,7 @@ public class MatchChangesPanel : BasePanel
         for (int i = 0; i < 7; i++)
         {
             _subContainers[i].ClearMarker();
+            _substitutes[i] = null;
         }
 
         for (int i = 0; i < 11; i++)
