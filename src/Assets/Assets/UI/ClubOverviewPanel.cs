@@ -187,12 +187,12 @@ public class ClubOverviewPanel : BasePanel
                 fanbase.text = myClub.Fanbase.ToString();
             }
             
-            if(managerAvatar)
+            if(managerAvatar && myClub._staffController.GetStaffMember(StaffType.Manager) != null)
             {
                 managerAvatar.SetFromSeed(myClub._staffController.GetStaffMember(StaffType.Manager)._avatarID);
             }
             
-            if(managerName)
+            if(managerName && myClub._staffController.GetStaffMember(StaffType.Manager) != null)
             {
                 managerName.text = myClub._staffController.GetStaffMember(StaffType.Manager).Name;
             }
