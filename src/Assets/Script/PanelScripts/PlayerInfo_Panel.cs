@@ -171,8 +171,10 @@ public class PlayerInfo_Panel : BasePanel
 
         if (p.IsOnLoan())
         {
-            _contractExpiry.text = ScriptLocalization.NotApplicable;
-            _value.text = ScriptLocalization.NotApplicable;
+            if (_contractExpiry != null)
+                _contractExpiry.text = ScriptLocalization.NotApplicable;
+            if (_value != null)
+                _value.text = ScriptLocalization.NotApplicable;
         }
         else
         {
