@@ -1959,7 +1959,7 @@ public class SquadController
 
     void LoanOutPlayer(Player loanee, int wageReduction)
     {
-		_parentClub._financeController.AddLoaneeWage(Mathf.Max ( loanee.GetListedValue() - loanee.Wage, 0 ) );
+		_parentClub._financeController.AddLoaneeWage(Mathf.Max ( loanee.GetListedValue() - wageReduction, 0 ) );
         _loanedOut.Add(loanee);
         if (_allPlayers.Contains(loanee))
         {
@@ -2073,7 +2073,7 @@ public class SquadController
         {
             firee.Retire();
         }
-        else if (firee.GetAge() >= 33)
+        else if (movingToClub == null && firee.GetAge() >= 33)
         {
             int rval = UnityEngine.Random.Range(0, 100);
             if (firee.Position == PlayingPosition.GK)
