@@ -59,6 +59,7 @@ public class DataManager : MonoBehaviour
     public static CultureInfo DateCulture;
 
     private bool filesCopied;
+    private int _copiesPending;
 
     void Awake()
     {
@@ -434,6 +435,7 @@ public class DataManager : MonoBehaviour
         foreach (string dataFile in _dataFiles)
         {
             EnsureFolder(GlobalFilePath);
+            _copiesPending++;
             StartCoroutine(CopyFilesToPersistentDataPathAndroid(dataFile, dataFile));
         }
     }
@@ -458,8 +460,12 @@ public class DataManager : MonoBehaviour
             Debugger.Print("Copied file : " + fileName);
         }
 
-        PlayerPrefs.SetInt("originalfilescopied", 1);
-        filesCopied = true;
+        _copiesPending--;
+        if (_copiesPending == 0)
+        {
+            PlayerPrefs.SetInt("originalfilescopied", 1);
+            filesCopied = true;
+        }
     }
 
     public void WriteDataFile(string fileName, string fileData, Action<bool> callback)
@@ -1025,8 +1031,8 @@ public class DataManager : MonoBehaviour
         endPoint = Mathf.Min(threshold, Players.Count);
         subList = Players.GetRange(0, endPoint);
         save = JsonConvert.SerializeObject(subList, Formatting.None, settings);
-        save = save.Remove(save.Length - 2, 2);
-        save = save + ",";
+        if (endPoint < Players.Count)
+            save = save.Remove(save.Length - 2, 2) + ",";
         var buffer = GetBytes(save);
         strm.Write(buffer, 0, buffer.Length);
         Debug.Log(destination);
@@ -1120,8 +1126,8 @@ public class DataManager : MonoBehaviour
         endPoint = Mathf.Min(threshold, fixtures.Count);
         subList = fixtures.GetRange(0, endPoint);
         save = JsonConvert.SerializeObject(subList, Formatting.None, settings);
-        save = save.Remove(save.Length - 2, 2);
-        save = save + ",";
+        if (endPoint < fixtures.Count)
+            save = save.Remove(save.Length - 2, 2) + ",";
         var buffer = GetBytes(save);
         strm.Write(buffer, 0, buffer.Length);
         Debug.Log(destination);
