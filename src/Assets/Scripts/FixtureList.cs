@@ -38,7 +38,7 @@ public class FixtureList : MonoBehaviour
     {
         if (_awaitingUpdate)
         {
-            OnChangeLeague(_competitionID);
+            OnChangeLeague(_competitionID, _myTeamOnly);
             _awaitingUpdate = false;
         }
     }
