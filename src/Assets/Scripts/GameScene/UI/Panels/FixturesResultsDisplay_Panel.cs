@@ -127,6 +127,8 @@ public class FixturesResultsDisplay_Panel : BasePanel
 	
 	string GetLeagueIDForTeam()
 	{
+		if(competitionDropdown.value >= competitionIDs.Count)
+			return string.Empty;
 		return competitionIDs[competitionDropdown.value];
 	}
 
