@@ -435,14 +435,14 @@ public class Mail
       case MailType.PlayerReturnsTraining:
         {
           Staff physio = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.Physiotherapist);
-          return physio._avatarID;
+          return physio != null ? physio._avatarID : -1;
         }
       case MailType.YouthPlayerDoingWell:
       case MailType.AcademyFacilitiesPoor:
       case MailType.YouthPlayerReleased:
         {
           Staff academy = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.AcademyManager);
-          return academy._avatarID;
+          return academy != null ? academy._avatarID : -1;
         }
 
       case MailType.YouthPlayerPromoted:
@@ -513,7 +513,7 @@ public class Mail
       case MailType.ManagerUnhappyWithSaleRes:
         {
           Staff manager = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.Manager);
-          return manager._avatarID;
+          return manager != null ? manager._avatarID : -1;
         }
 
       case MailType.PlayersWantStyleChange:
@@ -532,7 +532,7 @@ public class Mail
       case MailType.TopScorers:
         {
           Staff assManager = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.AssistantManager);
-          return assManager._avatarID;
+          return assManager != null ? assManager._avatarID : -1;
         }
 
       case MailType.ScoutYouthPlayerRecommend:
@@ -546,7 +546,7 @@ public class Mail
       case MailType.PotentialReport:
         {
           Staff scout = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.Scout);
-          return scout._avatarID;
+          return scout != null ? scout._avatarID : -1;
         }
 
       case MailType.ComManagerIntroduction:
@@ -562,7 +562,7 @@ public class Mail
       case MailType.SponsorshipExpired:
         {
           Staff commercial = GameManager.Instance.GetMyClub().GetStaffMember(StaffType.CommercialManager);
-          return commercial._avatarID;
+          return commercial != null ? commercial._avatarID : -1;
         }
 
       case MailType.WeeklyFinance:
@@ -793,7 +793,7 @@ public class Mail
           if (GetPlayer() != null)
           {
             Staff manager = GetPlayer().GetClub().GetStaffMember(StaffType.Manager);
-            return manager._avatarID;
+            return manager != null ? manager._avatarID : -1;
           }
           break;
         }
@@ -825,7 +825,7 @@ public class Mail
           if (GetClub() != null)
           {
             Staff manager = GetClub().GetStaffMember(StaffType.Manager);
-            return manager._avatarID;
+            return manager != null ? manager._avatarID : -1;
           }
           break;
         }
