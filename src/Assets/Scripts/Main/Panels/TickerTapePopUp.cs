@@ -377,6 +377,7 @@ public class TickerTapePopUp : BasePanel
 			}
 			break;
 		case TickerTapeEntry.TickerTapePanelType.BoardSetPhilosophy:
+		case TickerTapeEntry.TickerTapePanelType.BoardSetPhilosophyForCustom:
 			acceptBtnNumber ++;
 			DataManager.Instance.CurrentUser.PreferredPlaystyle = acceptBtnNumber;
 			Club myClub = GameManager.Instance.GetMyClub();
