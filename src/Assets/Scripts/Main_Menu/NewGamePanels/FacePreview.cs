@@ -46,7 +46,7 @@ public class FacePreview : MonoBehaviour
 
         if (avatar._genderID == 0)
         {
-            if (_faceIndex > 16)
+            if (_faceIndex >= 16)
                 AvatarManager.Instance.SetFace(_faceImage, _faceIndex - 16, avatar._genderID, 1);
             else
                 AvatarManager.Instance.SetFace(_faceImage, _faceIndex, avatar._genderID,0);
@@ -57,7 +57,7 @@ public class FacePreview : MonoBehaviour
         }
         else
         {
-            if (_faceIndex > 8)
+            if (_faceIndex >= 8)
                 AvatarManager.Instance.SetFace(_faceImage, _faceIndex - 8, avatar._genderID, 1);
             else
                 AvatarManager.Instance.SetFace(_faceImage, _faceIndex, avatar._genderID, 0);
