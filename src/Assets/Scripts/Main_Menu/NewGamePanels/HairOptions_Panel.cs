@@ -22,7 +22,12 @@ public class HairOptions_Panel : AvatarOptions_Panel
 
             if (totalHairs > _previews.Count)
             {
-                for (int i = 0; i < totalHairs; i++)
+                for (int i = 0; i < _previews.Count; i++)
+                {
+                    _previews[i].UpdateDisplay(_creationPanel._avatarPreview);
+                }
+
+                for (int i = _previews.Count; i < totalHairs; i++)
                 {
                     HairPreview newPreview = Instantiate(_hairPrefab);
                     newPreview.Initialise(i, this, _toggleGroup);
