@@ -120,7 +120,7 @@ public static class CompetitionManager
 			//champs league
 			else
 			{
-				fixtures = FixtureManager.GetAllFixtures().FindAll(f => f.CompetitionID == key && f.Round < 8 && f._played == true);
+				fixtures = FixtureManager.GetAllFixtures().FindAll(f => f.CompetitionID == key && f.Round < 7 && f._played == true);
 
 				for (int i = 0; i < fixtures.Count; i++)
 				{
@@ -1496,7 +1496,7 @@ public static class CompetitionManager
 											//if the fixtures are not decided by the second leg an extra time winner is required
 											if (homeScore == awayScore)
 											{
-												ForceWinner(fixture);
+												ForceWinner(f);
 
 												homeScore = f._homeScore + replay._awayScore;
 												awayScore = f._awayScore + replay._homeScore;
@@ -1663,7 +1663,7 @@ public static class CompetitionManager
 
 											if (homeScore == awayScore)
 											{
-												ForceWinner(fixture);
+												ForceWinner(f);
 
 												homeScore = f._homeScore + replay._awayScore;
 												awayScore = f._awayScore + replay._homeScore;
@@ -1789,7 +1789,7 @@ public static class CompetitionManager
 
 											if (homeScore == awayScore)
 											{
-												ForceWinner(fixture);
+												ForceWinner(f);
 
 												homeScore = f._homeScore + replay._awayScore;
 												awayScore = f._awayScore + replay._homeScore;
