@@ -64,7 +64,8 @@ public class MatchSquad
 
             for (int i = 0; i < 11; ++i)
             {
-                avgSquadRating += _activePlayers[i].Overall;
+                if (_activePlayers[i] != null)
+                    avgSquadRating += _activePlayers[i].Overall;
             }
 
             avgSquadRating /= 11;
@@ -132,7 +133,8 @@ public class MatchSquad
 
         for (int i = 0; i < _activePlayers.Length; ++i)
         {
-            fitness += _activePlayers[i].Fitness;
+            if (_activePlayers[i] != null)
+                fitness += _activePlayers[i].Fitness;
         }
 
         return (int)(fitness / _activePlayers.Length);
@@ -288,7 +290,7 @@ public class MatchSquad
 
     public bool IsSubAvailable(PlayingPosition pos)
     {
-        if (_reserves.FirstOrDefault(p => p.Position == pos) != null)
+        if (_reserves.FirstOrDefault(p => p != null && p.Position == pos) != null)
             return true;
 
         return false;
