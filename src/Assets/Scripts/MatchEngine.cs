@@ -387,6 +387,8 @@ public class MatchEngine : MonoBehaviour
         _nextSubFrame[0] = UnityEngine.Random.Range(550, 850);
         _nextSubFrame[1] = UnityEngine.Random.Range(550, 850);
 
+        ResetMatchData();
+        _matchTicks = 0;
         KickOff(0);
 
         _tickDelay = _realMatchLength / 900f;
@@ -1376,7 +1378,9 @@ public class MatchEngine : MonoBehaviour
                 {
                     ShotMade_Event(_currentPlayer, true, ShotType.Penalty);
                 }
+                int shooter = _teamOnBall;
                 KeeperSave();
+                _teamOnBall = shooter;
             }
             else
             {
