@@ -451,6 +451,8 @@ namespace UnityEngine
     {
         public static Object[] FindObjectsOfTypeAll(Type type) => Engine.Objects.Where(o => !o._destroyed && type.IsInstanceOfType(o)).ToArray();
         public static T[] FindObjectsOfTypeAll<T>() where T : Object => FindObjectsOfTypeAll(typeof(T)).Cast<T>().ToArray();
+        // no art ships with the game's code: a loaded asset is a blank placeholder
+        public static T Load<T>(string path) where T : Object, new() => new T();
         public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { _done = true, progress = 1f };
     }
 

@@ -75,6 +75,8 @@ public class PlayerInfoBarItem : MonoBehaviour
         _textName.text = name;
         _textPositionLabel.text = positionLabel;
         _textPositionDescription.text = positionDescription;
+        _imageIcon.sprite = Resources.Load<Sprite>(iconPath);
+        _textWage.text = wage;
         _textContractExpiry.text = ScriptLocalization.Contract_Exp + " " + contractExpiry;
         _textRating.text = rating;
         _textAge.text = ScriptLocalization.Aged + " " + age;
