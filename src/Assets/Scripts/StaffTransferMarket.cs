@@ -927,6 +927,7 @@ public static class StaffTransferMarket
 						if (!SearchRequests[i][j]._requestee._staffController.AddSearchRequest(SearchRequests[i][j]))
                         {
 							RemoveSearchRequest(SearchRequests[i][j]);
+							j--;
                         }
 					}
 				}
