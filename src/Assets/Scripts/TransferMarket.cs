@@ -146,6 +146,7 @@ public static class TransferMarket
 
     public static void SetManagerRequest(Player target, TransferPrio status)
     {
+        _currentManagerRequest = new SearchRequest();
         _currentManagerRequest.playerID = target.PlayerID;
         _currentManagerRequest.priority = status;
 
@@ -197,7 +198,7 @@ public static class TransferMarket
             }
         }
 
-        _currentManagerRequest.playerID = -1;
+        _currentManagerRequest = new SearchRequest();
         _manReqDeadline = 0;
     }
 
@@ -1073,9 +1074,8 @@ public static class TransferMarket
                         }
 
                         //  If fee not 0 
-                        if (s_searchRequests[type][j]._maxPrice > 0)
                         {
-                            if (bestPlayers.Count == 0 || s_searchRequests[type][j]._maxPrice > bestPlayers[0].GetBaseValueToClub(s_searchRequests[type][j]._requestee))
+                            if (s_searchRequests[type][j]._maxPrice > 0 && (bestPlayers.Count == 0 || s_searchRequests[type][j]._maxPrice > bestPlayers[0].GetBaseValueToClub(s_searchRequests[type][j]._requestee)))
                             {
                                 //  Listed players
                                 possibles.Clear();
@@ -1322,7 +1322,7 @@ public static class TransferMarket
         float minBenchWageRemaining = player.Wage * 0.6f;
         int possClubs = 0;
 
-        for (int i = 0; i < s_searchRequests[player.Position].Count; i++)
+        for (int i = 0; s_searchRequests.ContainsKey(player.Position) && i < s_searchRequests[player.Position].Count; i++)
         {
             if(UnityEngine.Mathf.Abs(s_searchRequests[player.Position][i]._requestee.GetClubRating() - player.GetActiveRating()) <= 5 && s_searchRequests[player.Position][i]._requestee._financeController.GetRemainingWageBudget(false) >= minBenchWageRemaining)
             {
@@ -1751,7 +1751,7 @@ public static class TransferMarket
                     for (int i = 0; i < kp.Value.offers.Count; ++i)
                     {
                         kp.Value.offers[i]._club = DataManager.Instance.Clubs.Find(c => c.ClubID == kp.Value.offers[i]._clubID);
-                        kp.Value.offers[i]._linkedRequest = s_searchRequests[kp.Value.offeree.Position].FirstOrDefault(r => r._requestID == kp.Value.offers[i]._linkedRequestID);
+                        kp.Value.offers[i]._linkedRequest = s_searchRequests.ContainsKey(kp.Value.offeree.Position) ? s_searchRequests[kp.Value.offeree.Position].FirstOrDefault(r => r._requestID == kp.Value.offers[i]._linkedRequestID) : null;
                     }
                 }
 
