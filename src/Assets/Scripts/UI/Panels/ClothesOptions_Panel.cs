@@ -23,6 +23,12 @@ public class ClothesOptions_Panel : AvatarOptions_Panel
 
             if (clothesCount != _clothes.Count)
             {
+                for (int i = 0; i < _clothes.Count; i++)
+                {
+                    Destroy(_clothes[i].gameObject);
+                }
+                _clothes.Clear();
+
                 for (int i = 0; i < clothesCount; i++)
                 {
                     ClothesPreview n = Instantiate(_clothesPrefab);
