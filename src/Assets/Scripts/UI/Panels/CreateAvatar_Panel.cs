@@ -108,7 +108,8 @@ public class CreateAvatar_Panel : BasePanel
 
     public void SetFace(int index)
     {
-        if(index > 16)
+        int youngFaces = AvatarManager.Instance.GetFaceCount(_avatarPreview._genderID) / 2;
+        if(index >= youngFaces)
         {
             _avatarPreview.SetAge(1);
         }
@@ -117,7 +118,7 @@ public class CreateAvatar_Panel : BasePanel
             _avatarPreview.SetAge(0);
         }
 
-        _avatarPreview.SetFace(index % 16);
+        _avatarPreview.SetFace(index % youngFaces);
 
         Debug.Log("Current Seed: " + _avatarPreview.GetSeed());
     }
