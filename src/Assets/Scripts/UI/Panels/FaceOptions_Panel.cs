@@ -23,7 +23,12 @@ public class FaceOptions_Panel : AvatarOptions_Panel
 
             if (faceCount > _faces.Count)
             {
-                for (int i = 0; i < faceCount; i++)
+                for (int i = 0; i < _faces.Count; i++)
+                {
+                    _faces[i].UpdateDisplay(_creationPanel._avatarPreview);
+                }
+
+                for (int i = _faces.Count; i < faceCount; i++)
                 {
                     FacePreview n = Instantiate(_facePrefab);
                    n.Initialise(i, this, _toggleGroup);
