@@ -103,6 +103,8 @@ namespace UnityEngine
             Engine.Tree(_gameObject, includeInactive).SelectMany(g => g._components).OfType<T>().FirstOrDefault();
         public T[] GetComponentsInChildren<T>() =>
             Engine.Tree(_gameObject, false).SelectMany(g => g._components).OfType<T>().ToArray();
+        public T[] GetComponentsInChildren<T>(bool includeInactive) =>
+            Engine.Tree(_gameObject, includeInactive).SelectMany(g => g._components).OfType<T>().ToArray();
     }
 
     public class Behaviour : Component

@@ -50,6 +50,11 @@ public class SquadPreviewPanel : BasePanel
         float widthAlter = _pitchDisplay.rect.height / 23f;
         float heightAlter = _pitchDisplay.rect.width / 21f;
 
+        foreach (PlayerPreview old in _pitchDisplay.GetComponentsInChildren<PlayerPreview>(true))
+            Destroy(old.gameObject);
+        foreach (SubPreview old in _subContainer.GetComponentsInChildren<SubPreview>(true))
+            Destroy(old.gameObject);
+
         //.. Spawn each player
         for (int x = 0; x < 11; x++)
         {
