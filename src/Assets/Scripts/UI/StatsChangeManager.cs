@@ -82,7 +82,7 @@ public class StatsChangeManager : MonoBehaviour
     /// </summary>
     public static void GetAllStatChanges(Action<List<StatChange>> callback)
     {
-        List<StatChange> staffObjects = JsonConvert.DeserializeObject<List<StatChange>>(DataManager.Instance.ReadTextFile("Staff.txt"));
+        List<StatChange> staffObjects = JsonConvert.DeserializeObject<List<StatChange>>(File.ReadAllText(Application.streamingAssetsPath + "/StatChange.txt"));
         callback(staffObjects);
     }
 }
