@@ -113,7 +113,7 @@ public class TeamSelection_Panel : BasePanel
                             names += unavailable[x].PlayerName;
                         }
                     }
-                    speechText += string.Format(ScriptLocalization.ManagersThoughtsManyPlayersOut, names, unavailable[unavailable.Count-1]);
+                    speechText += string.Format(ScriptLocalization.ManagersThoughtsManyPlayersOut, names, unavailable[unavailable.Count-1].PlayerName);
                 }
             }
 
@@ -139,7 +139,7 @@ public class TeamSelection_Panel : BasePanel
                             names += unavailable[x].PlayerName;
                         }
                     }
-                    speechText += string.Format(ScriptLocalization.ManagersThoughtsManyPlayersSuspended, names, unavailable[unavailable.Count - 1]);
+                    speechText += string.Format(ScriptLocalization.ManagersThoughtsManyPlayersSuspended, names, unavailable[unavailable.Count - 1].PlayerName);
                 }
             }
 
@@ -182,6 +182,20 @@ public class TeamSelection_Panel : BasePanel
 
     void CreateMarkers()
     {
+        for (int x = 0; x < 7; x++)
+        {
+            _subContainers[x].ClearMarker();
+            _substitutes[x] = null;
+        }
+        foreach (PlayerSelectMarker oldMarker in _allMarkers)
+        {
+            if (oldMarker != null)
+            {
+                Destroy(oldMarker.gameObject);
+            }
+        }
+        _allMarkers.Clear();
+        _unselected.Clear();
 
         float widthAlter = _pitchDisplay.rect.height / 23f;
         float heightAlter = _pitchDisplay.rect.width / 21f;
@@ -302,6 +316,7 @@ public class TeamSelection_Panel : BasePanel
         for (int x=0; x<7; x++)
         {
             _subContainers[x].ClearMarker();
+            _substitutes[x] = null;
         }
 
         _unselected.Clear();
