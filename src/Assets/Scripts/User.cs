@@ -603,7 +603,7 @@ public class User
     public void SignContract(int numYears)
     {
         DateTime expiryDate = new DateTime(DateManager.GetDate().Year + numYears, 6, 30);
-        contractExpiryDate = expiryDate.ToString();
+        contractExpiryDate = expiryDate.ToString(DataManager.DateCulture);
     }
 
     public void ExtendContractAfterInvestment(FinanceController.InvestmentType type)
@@ -628,7 +628,7 @@ public class User
         if (DateTime.TryParse(contractExpiryDate, DataManager.DateCulture, System.Globalization.DateTimeStyles.None, out oldDate))
         {
             oldDate = oldDate.AddYears(numYears);
-            contractExpiryDate = oldDate.ToString();
+            contractExpiryDate = oldDate.ToString(DataManager.DateCulture);
         }
         else
         {
