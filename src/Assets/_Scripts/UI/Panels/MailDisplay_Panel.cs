@@ -466,7 +466,7 @@ public class MailDisplay_Panel : BasePanel
 
             case Mail.MailType.YouSackManagerBoardHappy:
                 _standardBody.ShowMail(Mail.GetBody(mail._mailType, new string[] { _mail.GetStaff().Name }));
-                 _activeBody = _playerPreviewBody;
+                 _activeBody = _standardBody;
                 SetButtons();
                 break;
 
@@ -477,7 +477,7 @@ public class MailDisplay_Panel : BasePanel
 
             case Mail.MailType.YouSackManagerBoardNotHappy:
                 _standardBody.ShowMail(Mail.GetBody(mail._mailType, new string[] { _mail.GetStaff().Name }));
-                 _activeBody = _playerPreviewBody;
+                 _activeBody = _standardBody;
                 SetButtons();
                 break;
 
@@ -1926,14 +1926,17 @@ public class MailDisplay_Panel : BasePanel
                 }
                 break;
 
+            case Mail.MailType.ManagerHappyPlayerSigned:
+            case Mail.MailType.ManagerPlayerTerminateRequest:
+            case Mail.MailType.ManagerPlayerLoanRequest:
+                OnSelectPlayerCard();
+                break;
+
             case Mail.MailType.ManagerRequestUnhappy1:
             case Mail.MailType.ManagerRequestUnhappy2:
             case Mail.MailType.ManagerDisapointedNoSigning:
             case Mail.MailType.ManagerUnhappyNoSigning:
-            case Mail.MailType.ManagerHappyPlayerSigned:
             case Mail.MailType.ManagersSquadReport:
-            case Mail.MailType.ManagerPlayerTerminateRequest:
-            case Mail.MailType.ManagerPlayerLoanRequest:
             case Mail.MailType.ManagerNoNewStaffDealRequest:
             case Mail.MailType.ManagerSquadBelow:
             case Mail.MailType.ManagerStaffMemberNoGood:
