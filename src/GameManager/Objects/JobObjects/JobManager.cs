@@ -75,7 +75,7 @@ public class JobManager
                 {
                     rand = UnityEngine.Random.Range(0, Mathf.Min(20, _clubVacancies.Count));
                 }
-                if (_currentJobs[i] == null)
+                if (_currentJobs[i] == null && _clubVacancies.Count > 0)
                 {
                     _currentJobs[i] = new Job(_clubVacancies[rand], _expiry);
                     s_latestJob = i;
@@ -98,16 +98,16 @@ public class JobManager
             
            
         }
-        rand = UnityEngine.Random.Range(0, 8);
-        if (_currentJobs[6] == null)
+        rand = UnityEngine.Random.Range(0, Mathf.Min(8, _clubVacancies.Count));
+        if (_currentJobs[6] == null && _clubVacancies.Count > 0)
         {
             _currentJobs[6] = new Job(_clubVacancies[rand], _expiry);
             s_latestJob = 0;
             _expiry -= s_expiryInterval;
             _clubVacancies.RemoveAt(rand);
         }
-        rand = UnityEngine.Random.Range(0, 6);
-        if(_currentJobs[7] == null)
+        rand = UnityEngine.Random.Range(0, Mathf.Min(6, _clubVacancies.Count));
+        if(_currentJobs[7] == null && _clubVacancies.Count > 0)
         {
             _currentJobs[7] = new Job(_clubVacancies[rand], _expiry);
             s_latestJob = 1;
