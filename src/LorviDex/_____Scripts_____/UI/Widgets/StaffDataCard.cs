@@ -240,6 +240,7 @@ public class StaffDataCard : MonoBehaviour
 		if(club != null)
 		{
 			Staff staff = club.GetStaffMember(_staffType);
+			if(staff == null) return;
 			if(staff.IsStaffMemberAtractedToNewContract() == false)
 			{
 
@@ -281,6 +282,7 @@ public class StaffDataCard : MonoBehaviour
 			club = GameManager.Instance.GetMyClub();
 		}
 		Staff staff = club.GetStaffMember(_staffType);
+		if(staff == null) return;
 		if(staff.PreferredPlaystyle != DataManager.Instance.CurrentUser.PreferredPlaystyle)
 		{
 
@@ -311,6 +313,7 @@ public class StaffDataCard : MonoBehaviour
 			club = GameManager.Instance.GetMyClub();
 		}
 		Staff staff = club.GetStaffMember(_staffType);
+		if(staff == null) return;
 		forceTacticsPopUp.SetStaff(staff, this);
 		forceTacticsPopUp.BringIn();
 	}
