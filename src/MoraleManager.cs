@@ -938,13 +938,13 @@ public class MoraleManager : MonoBehaviour {
         if (currentMorale < lowerBound && moraleChange < 0f) {
             addPoint = 0f;
             moraleChangeToAdjust = moraleChange;
-        } else if (currentMorale + moraleChange < lowerBound) {
+        } else if (currentMorale >= lowerBound && currentMorale + moraleChange < lowerBound) {
             addPoint = lowerBound - currentMorale;
             moraleChangeToAdjust = currentMorale + moraleChange - lowerBound;
         } else if (currentMorale > upperBound && moraleChange > 0f) {
             addPoint = 0f;
             moraleChangeToAdjust = moraleChange;
-        } else if (currentMorale + moraleChange > upperBound) {
+        } else if (currentMorale <= upperBound && currentMorale + moraleChange > upperBound) {
             addPoint = upperBound - currentMorale;
             moraleChangeToAdjust = currentMorale + moraleChange - upperBound;
         } else {
