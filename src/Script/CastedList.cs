@@ -39,9 +39,9 @@ public class CastedList<TTo, TFrom> : IList<TTo>
     /// <summary>Casts the argument <paramref name="item"/> to TFrom and forwards it to BaseList.Contains</summary>
     /// <param name="item">Casted to type TFrom</param>
     public bool Contains(TTo item) { return this.BaseList.Contains((TFrom) (object) item); }
-    /// <summary>Casts the argument <paramref name="array"/> to an array of type TFrom[] and forwards it to BaseList.CopyTo</summary>
-    /// <param name="array">Casted to type TFrom[]</param>
-    public void CopyTo(TTo[] array, int arrayIndex) { this.BaseList.CopyTo((TFrom[]) (object) array, arrayIndex); }
+    /// <summary>Casts each element of BaseList to TTo and copies it into <paramref name="array"/></summary>
+    /// <param name="array">Receives the elements casted to type TTo</param>
+    public void CopyTo(TTo[] array, int arrayIndex) { for (int i = 0; i < this.BaseList.Count; i++) array[arrayIndex + i] = (TTo) (object) this.BaseList[i]; }
     /// <summary>Casts the argument <paramref name="item"/> to TFrom and forwards it to BaseList.Remove</summary>
     /// <param name="item">Casted to type TFrom</param>
     public bool Remove(TTo item) { return this.BaseList.Remove((TFrom) (object) item); }
