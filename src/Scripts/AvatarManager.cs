@@ -120,7 +120,7 @@ public class AvatarManager : MonoBehaviour {
         else
         {
             // After all the art is finished the offset will be taken care of and this wont be needed
-            if(id > 8)
+            if(id >= 8)
             {
                 id = id % 8;
             }
