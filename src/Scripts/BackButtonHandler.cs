@@ -72,7 +72,8 @@ public class BackButtonHandler : MonoBehaviour {
         
         if (BackButtonHistory.Count > 1)
         {
-            BasePanel toReturn = BackButtonHistory.ToList()[BackButtonHistory.Count - 1];
+            BackButtonHistory.Pop();
+            BasePanel toReturn = BackButtonHistory.Peek();
             toReturn.BringIn();
             Debugger.Print("Popped panel : " + toReturn.gameObject.name);
         }
