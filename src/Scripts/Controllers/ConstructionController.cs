@@ -151,17 +151,17 @@ public class ConstructionController
                 Club job_club= GameManager.Instance.GetMyClub(); //The user's current club.
                 bool isPlayerClub = false;
                 
-                if (job_club != null) //Check if this is the player's club and update accordingly.
+                if (job_club == null || activeJobs[i]._clubID != job_club.ClubID) //The current job is not this club, so find the right club
+                { 
+                    job_club = DataManager.Instance.Clubs.Find(c=>c.ClubID == activeJobs[i]._clubID);
+                }
+                else
                 {
-                    if (activeJobs[i]._clubID != job_club.ClubID) //The current job is not this club, so find the right club
-                    { 
-                        job_club = DataManager.Instance.Clubs.Find(c=>c.ClubID == activeJobs[i]._clubID);
-                    }
-                    else
-                    {
-                        isPlayerClub = true;
-                    }
-                        
+                    isPlayerClub = true;
+                }
+                
+                if (job_club != null) //Update the job's club accordingly.
+                {
                     switch (activeJobs[i]._jobType)
                     {
                         case ConstructionType.stadium:
