@@ -94,7 +94,7 @@ public class DateManager
         
         ++_dayIndex;
 
-        if (_gameDate.Month == 7 && _gameDate.Day == 1)
+        if (_gameDate.Month == 6 && _gameDate.Day == 7)
         {
             _dayIndex = 1;
         }
