@@ -233,6 +233,7 @@ public class MatchDisplayPanel_Pitch : MatchDisplayPanel {
         _kickoffDisplay.SetActive(true);
         _homeChevronContainer.alpha = 0.0f;
         _awayChevronContainer.alpha = 0.0f;
+        _teamInPos = -1;
         StartCoroutine(KickoffDelay());
     }
 
