@@ -101,11 +101,11 @@ public class HintsAndTipsPanel : BasePanel
             case HintType.StaffRating :
             {
                 int staffRating = club.GetStaffRating();
-                if (staffRating > (club.GetStaffRating() + 3))
+                if (staffRating > (club.GetClubRating() + 3))
                 {
                     return Health.Good;
                 }
-                if (staffRating > (club.GetStaffRating() - 2))
+                if (staffRating > (club.GetClubRating() - 2))
                 {
                     return Health.Okay;
                 }
