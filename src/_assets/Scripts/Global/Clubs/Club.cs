@@ -450,8 +450,6 @@ public class Club
 				{
 					ExpectedRank = newExpectedRank;
 				}
-				
-				ExpectedRank	= GetNextHighestExpectedRank();
 			}
 			else if(GetCurrentRank() == ExpectedRank)
 			{
