@@ -258,7 +258,7 @@ public class UnemploymentHub : BasePanel, JobsPanel
         }
         else
         {
-            managerNameText.text = club.GetStaffMember(StaffType.Manager).Name;
+            managerNameText.text = club.GetStaffMember(StaffType.Manager) != null ? club.GetStaffMember(StaffType.Manager).Name : string.Empty;
             expectationsText.text = club.GetExpectedFinishAsString();
             currentRankText.text = club.GetCurrentPositionString();
             playingStyleText.text = Utils.GetPlayingStyleString(club.PlayingStyle);
