@@ -66,6 +66,21 @@ public class UserCreationTests
     }
 
     [Fact]
+    public void FacePickedAfterAGenderSwitchIsTheOlderFaceItsPreviewShows()
+    {
+        Play.NewGame();
+        Play.Do("NewGame_Panel._inputFirstName = Alex", "NewGame_Panel._inputLastName = Morgan", "NewGame_Panel.NewGame_Pressed",
+            "CreateAvatar_Panel.BringIn", "CreateAvatar_Panel.SetGender 1", "FaceOptions_Panel.BringIn", "FacePreview[8]._toggle = on", "FacePreview[8].TogglePressed");
+        Avatar avatar = Find<CreateAvatar_Panel>()._avatarPreview;
+        Assert.Equal(new[] { 1, 0 }, new[] { avatar._ageID, avatar._faceID });   // the female faces' second half is the older one
+
+        Play.Do("GenderOptions_Panel.BringIn", "CreateAvatar_Panel.SetGender 0", "FaceOptions_Panel.BringIn");
+        Assert.Equal(AvatarManager.Instance.GetFaceCount(0), Program.Active(typeof(FacePreview)).Count);
+        Play.Do("FacePreview[16]._toggle = on", "FacePreview[16].TogglePressed");
+        Assert.Equal(new[] { 1, 0 }, new[] { avatar._ageID, avatar._faceID });
+    }
+
+    [Fact]
     public void AvatarSeedGivesBackTheSameEightIds()
     {
         Play.NewGame();
