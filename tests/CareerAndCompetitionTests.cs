@@ -136,6 +136,26 @@ public class CareerAndCompetitionTests
     }
 
     [Fact]
+    public void TeamPickedAgainAfterThePreviewListsEachPlayerOnceAndThePreviewShowsOneTeam()
+    {
+        Club club = Play.Hired();
+        ToMatchDay(club);
+        Play.Do("TeamSelection_Panel.Autopick");
+        int markers = Program.Active(typeof(PlayerSelectMarker)).Count;
+        Play.Do("TeamSelection_Panel.Confirm");
+        int previews = Program.Active(typeof(PlayerPreview)).Count;
+
+        // back from the preview to the team selection, picked and confirmed again
+        Play.Do("TeamSelection_Panel.BringIn", "TeamSelection_Panel.Autopick");
+        Assert.Equal(markers, Program.Active(typeof(PlayerSelectMarker)).Count);
+        Play.Do("TeamSelection_Panel.Confirm");
+        Assert.Equal(previews, Program.Active(typeof(PlayerPreview)).Count);
+        MatchSquad squad = club._squadController.GetMatchDaySquad();
+        Assert.Empty(squad._reserves.Intersect(squad._activePlayers));
+        Assert.Equal(squad._reserves.Count, squad._reserves.Distinct().Count());
+    }
+
+    [Fact]
     public void NewManagersCountryAndFaceAreKeptAndTheJobListOffersThatCountryFirst()
     {
         Play.NewGame();
@@ -181,6 +201,16 @@ public class CareerAndCompetitionTests
         Assert.Contains(club._squadController.GetPlayers(), p => p.GetRole() == PlayerRole.GoalKeeper);
         Assert.All(club._squadController.GetPlayers(), p => Assert.InRange(p.Overall, 55, 65));
         Assert.Equal(-1, club.GetStaffMember(StaffType.Manager).StaffID);   // the user himself
+
+        // the next day the board welcomes the owner and asks him for the club's playing style
+        ReadMessages();
+        Play.Do("HomeScreen_Panel.BringIn", "HomeScreen_Panel.AdvancePressed");
+        for (int i = 0; i < 5 && !(Shown<TickerTapePopUp>() && Play.Get<TickerTapePopUp>().actionBtnsText[2].text == Utils.GetPlayingStyleString(3)); i++)
+        {
+            Play.Do(Shown<Newspaper>() ? "Newspaper.OnDismiss" : "TickerTapePopUp.OnAccept 0");
+        }
+        Play.Do("TickerTapePopUp.OnAccept 2");
+        Assert.Equal(3, club.PlayingStyle);
     }
 
     [Fact]
