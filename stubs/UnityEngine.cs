@@ -103,6 +103,8 @@ namespace UnityEngine
             Engine.Tree(_gameObject, includeInactive).SelectMany(g => g._components).OfType<T>().FirstOrDefault();
         public T[] GetComponentsInChildren<T>() =>
             Engine.Tree(_gameObject, false).SelectMany(g => g._components).OfType<T>().ToArray();
+        public T[] GetComponentsInChildren<T>(bool includeInactive) =>
+            Engine.Tree(_gameObject, includeInactive).SelectMany(g => g._components).OfType<T>().ToArray();
     }
 
     public class Behaviour : Component
@@ -451,6 +453,8 @@ namespace UnityEngine
     {
         public static Object[] FindObjectsOfTypeAll(Type type) => Engine.Objects.Where(o => !o._destroyed && type.IsInstanceOfType(o)).ToArray();
         public static T[] FindObjectsOfTypeAll<T>() where T : Object => FindObjectsOfTypeAll(typeof(T)).Cast<T>().ToArray();
+        // no art ships with the game's code: a loaded asset is a blank placeholder
+        public static T Load<T>(string path) where T : Object, new() => new T();
         public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { _done = true, progress = 1f };
     }
 
