@@ -196,13 +196,13 @@ public class MoraleManager : MonoBehaviour {
         if (player == null || manager == null) {
             return;
         }
-        float c = manager.Morale + Instance.maxPlayerMoraleRelativeToManager;
+        float moraleCeiling = manager.Morale + Instance.maxPlayerMoraleRelativeToManager;
 
-        if (moraleChange > 0f && player.Morale + moraleChange > c) {
-                float num3 = c - player.Morale;
-                if (num3 > 0f) {
-                    num3 = MoraleManager.GetAdjustedMoraleChange(player.Morale,num3);
-                    player.AdjustMorale(num3);
+        if (moraleChange > 0f && player.Morale + moraleChange > moraleCeiling) {
+                float moraleChangeToCeiling = moraleCeiling - player.Morale;
+                if (moraleChangeToCeiling > 0f) {
+                    moraleChangeToCeiling = MoraleManager.GetAdjustedMoraleChange(player.Morale,moraleChangeToCeiling);
+                    player.AdjustMorale(moraleChangeToCeiling);
                 }
 
         } else {
@@ -248,13 +248,13 @@ public class MoraleManager : MonoBehaviour {
             }
         } else {
 
-            float c = manager.Morale + Instance.maxPlayerMoraleRelativeToManager;
+            float moraleCeiling = manager.Morale + Instance.maxPlayerMoraleRelativeToManager;
 
-            if (moraleChange > 0f && staffMember.Morale + moraleChange > c) {
-                float num3 = c - staffMember.Morale;
-                if (num3 > 0f) {
-                    num3 = MoraleManager.GetAdjustedMoraleChange(staffMember.Morale, num3);
-                    staffMember.AdjustMorale(num3);
+            if (moraleChange > 0f && staffMember.Morale + moraleChange > moraleCeiling) {
+                float moraleChangeToCeiling = moraleCeiling - staffMember.Morale;
+                if (moraleChangeToCeiling > 0f) {
+                    moraleChangeToCeiling = MoraleManager.GetAdjustedMoraleChange(staffMember.Morale, moraleChangeToCeiling);
+                    staffMember.AdjustMorale(moraleChangeToCeiling);
                 }
 
             } else {

@@ -226,9 +226,9 @@ public static class TickerTapeList
             }
             if (TickerTapeList.popUp != (UnityEngine.Object)null && !TickerTapeList.popUp.IsShowingMsg())
             {
-                bool flag = TickerTapeList.popUp.ShowMessage(nextEntry);
+                bool shown = TickerTapeList.popUp.ShowMessage(nextEntry);
                 TickerTapeList.RemoveEntry(nextEntry);
-                if (!flag && TickerTapeList.GetNextEntry() != null)
+                if (!shown && TickerTapeList.GetNextEntry() != null)
                 {
                     TickerTapeList.ShowNextMessage();
                 }
@@ -267,19 +267,19 @@ public static class TickerTapeList
 
     public static int GetAvailableEntries()
     {
-        int num = 0;
+        int count = 0;
         if (TickerTapeList.tickerMessages == null || TickerTapeList.tickerMessages.Count == 0)
         {
-            return num;
+            return count;
         }
         for (int i = 0; i < TickerTapeList.tickerMessages.Count; i++)
         {
             if (TickerTapeList.tickerMessages[i].delay <= 0)
             {
-                num++;
+                count++;
             }
         }
-        return num;
+        return count;
     }
 
     public static void ClearAllMessages()

@@ -305,26 +305,26 @@ public class InterviewPanel : BasePanel
 
 	private void UpdateDisplayedText()
 	{
-		float num = this.timeOnScreen / 0.015f;
-		int num2 = 0;
+		float shownLength = this.timeOnScreen / 0.015f;
+		int textLength = 0;
 		if (!string.IsNullOrEmpty(this.displayText))
 		{
-			num2 = this.displayText.Length;
+			textLength = this.displayText.Length;
 		}
-		if (num > (float)num2)
+		if (shownLength > textLength)
 		{
-			num = (float)num2;
+			shownLength = textLength;
 			this.avatar.Speak(false);
 		}
-		int num3 = num2 - (int)num;
+		int hiddenLength = textLength - (int)shownLength;
 		this.messageText.text = string.Concat(new string[]
 		{
 			"<color=#",
 			Utils.ColorToHex(this.messageText.color),
 			">",
-			this.displayText.Substring(0, (int)num),
+			this.displayText.Substring(0, (int)shownLength),
 			"</color><color=#00000000>",
-			this.displayText.Substring((int)num, num3),
+			this.displayText.Substring((int)shownLength, hiddenLength),
 			"</color>"
 		});
 	}

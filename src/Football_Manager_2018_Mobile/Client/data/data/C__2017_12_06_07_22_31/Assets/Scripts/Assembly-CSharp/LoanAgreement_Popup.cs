@@ -34,39 +34,39 @@ public class LoanAgreement_Popup : BasePanel
 		}
 		this._clubNameText.text = this._player.GetClub().ClubName;
 		this._playerNameText.text = this._player.PlayerName;
-		float num = this._player.Wage / 20;
-		float num2 = Utils.RoundToIncrement(this._player.GetWageEstimateForClub(GameManager.Instance.GetMyClub()) * 1.3f, num);
-		if (num2 < num * 4f)
+		float wageStep = this._player.Wage / 20;
+		float wageDemand = Utils.RoundToIncrement(this._player.GetWageEstimateForClub(GameManager.Instance.GetMyClub()) * 1.3f, wageStep);
+		if (wageDemand < wageStep * 4f)
 		{
-			num2 = num * 4f;
+			wageDemand = wageStep * 4f;
 		}
-		while (num2 < this._player.GetMinimumWage())
+		while (wageDemand < this._player.GetMinimumWage())
 		{
-			num2 += num;
+			wageDemand += wageStep;
 		}
-		this._wagePercent = (int)(num2 / num) * 5;
+		this._wagePercent = (int)(wageDemand / wageStep) * 5;
 		if (this._wagePercent > 200)
 		{
 			this._wagePercent = 200;
-			num2 = num * 40f;
+			wageDemand = wageStep * 40f;
 		}
-		if (num2 > 100000f)
+		if (wageDemand > 100000f)
 		{
-			num2 = Utils.RoundToIncrement(num2, 5000f);
+			wageDemand = Utils.RoundToIncrement(wageDemand, 5000f);
 		}
-		else if (num2 > 10000f)
+		else if (wageDemand > 10000f)
 		{
-			num2 = Utils.RoundToIncrement(num2, 500f);
+			wageDemand = Utils.RoundToIncrement(wageDemand, 500f);
 		}
-		else if (num2 > 1000f)
+		else if (wageDemand > 1000f)
 		{
-			num2 = Utils.RoundToIncrement(num2, 100f);
+			wageDemand = Utils.RoundToIncrement(wageDemand, 100f);
 		}
 		else
 		{
-			num2 = Utils.RoundToIncrement(num2, 50f);
+			wageDemand = Utils.RoundToIncrement(wageDemand, 50f);
 		}
-		this._wageDemand = (int)num2;
+		this._wageDemand = (int)wageDemand;
 		this._body.text = string.Format(I2.Loc.ScriptLocalization.WillingToLoanToYourClub, new object[]
 		{
 			player.PlayerName,
