@@ -1957,9 +1957,9 @@ public class SquadController
         _parentClub.UpdateClubRating();
     }
 
-    void LoanOutPlayer(Player loanee, int wageReduction)
+    void LoanOutPlayer(Player loanee, int wagePortion)
     {
-		_parentClub._financeController.AddLoaneeWage(Mathf.Max ( loanee.GetListedValue() - wageReduction, 0 ) );
+		_parentClub._financeController.AddLoaneeWage(Mathf.Max ( loanee.GetListedValue() - wagePortion, 0 ) );
         _loanedOut.Add(loanee);
         if (_allPlayers.Contains(loanee))
         {
