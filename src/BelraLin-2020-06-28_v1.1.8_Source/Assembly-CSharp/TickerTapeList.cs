@@ -132,11 +132,11 @@ public static class TickerTapeList
 
     private static void NewMessageGeneric(int delay)
     {
-        if (TickerTapeList.popUp == (UnityEngine.Object)null)
+        if (TickerTapeList.popUp == null)
         {
             TickerTapeList.popUp = PanelManager.Instance.GetTickerTapePopUp();
         }
-        if (delay <= 0 && TickerTapeList.popUp != (UnityEngine.Object)null && !TickerTapeList.popUp.IsActive())
+        if (delay <= 0 && TickerTapeList.popUp != null && !TickerTapeList.popUp.IsActive())
         {
             TickerTapeList.ShowNextMessage();
         }
@@ -204,11 +204,11 @@ public static class TickerTapeList
         }
         if (Newspaper.IsPendingNewsPaperHeadline() && !Newspaper.showingHeadline)
         {
-            if (TickerTapeList.newsPanel == (UnityEngine.Object)null)
+            if (TickerTapeList.newsPanel == null)
             {
                 TickerTapeList.newsPanel = PanelManager.Instance.GetPanelByName("Headlines");
             }
-            if (TickerTapeList.newsPanel != (UnityEngine.Object)null)
+            if (TickerTapeList.newsPanel != null)
             {
                 TickerTapeList.newsPanel.BringIn();
             }
@@ -220,11 +220,11 @@ public static class TickerTapeList
         TickerTapeEntry nextEntry = TickerTapeList.GetNextEntry();
         if (nextEntry != null)
         {
-            if (TickerTapeList.popUp == (UnityEngine.Object)null)
+            if (TickerTapeList.popUp == null)
             {
                 TickerTapeList.popUp = PanelManager.Instance.GetTickerTapePopUp();
             }
-            if (TickerTapeList.popUp != (UnityEngine.Object)null && !TickerTapeList.popUp.IsShowingMsg())
+            if (TickerTapeList.popUp != null && !TickerTapeList.popUp.IsShowingMsg())
             {
                 bool shown = TickerTapeList.popUp.ShowMessage(nextEntry);
                 TickerTapeList.RemoveEntry(nextEntry);
