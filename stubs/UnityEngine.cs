@@ -101,8 +101,7 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>(bool includeInactive) =>
             Engine.Tree(_gameObject, includeInactive).SelectMany(g => g._components).OfType<T>().FirstOrDefault();
-        public T[] GetComponentsInChildren<T>() =>
-            Engine.Tree(_gameObject, false).SelectMany(g => g._components).OfType<T>().ToArray();
+        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive) =>
             Engine.Tree(_gameObject, includeInactive).SelectMany(g => g._components).OfType<T>().ToArray();
     }
