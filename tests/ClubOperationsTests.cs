@@ -49,6 +49,12 @@ public class ClubOperationsTests
         Player prospect = YouthManager._youthPlayers[0];
         Assert.Equal(-10, prospect.ClubID);
 
+        // the academy manager's card lists the prospect
+        Staff academyManager = DataManager.Instance.Staff.First(s => s.ClubID == 159 && s.Position == StaffType.AcademyManager);
+        club._staffController.Hire(academyManager, academyManager.Wage, 0);
+        Play.Do("Staff_Panel.BringIn", "Staff_Panel.OnClickStaffMember 4");
+        Assert.Equal(new[] { prospect.PlayerName }, Program.Active(typeof(YouthPlayerBtn)).Select(b => ((YouthPlayerBtn)b).playerName.text));
+
         Play.Do("AcademyManager_Panel.BringIn", "ProspectListEntry[0].Pressed", "PlayerInfo_Panel.OnClickMakeApproach");
 
         Assert.DoesNotContain(prospect, YouthManager._youthPlayers);

@@ -170,6 +170,29 @@ public class SquadAndTransfersTests
     }
 
     [Fact]
+    public void FirstOfferFarBelowTheFeeIsRecordedAsOfferedWhenTheAgentSetsAnUltimatum()
+    {
+        Club club = Play.Hired();
+        OpenWindow();
+        club._financeController.ClubInvestment(FinanceController.InvestmentType.Global);   // funds for the ultimatum's fee
+        // a player, put on the shortlist, whose club asks much more than half his value, the lowest offer, and whose agent's ultimatum is within the funds
+        Player target = DataManager.Instance.Players.First(p => p.GetClub() != null && p.GetClub() != club && !p.IsOnLoan() && p.IsPlayerAttractedToClub(club)
+            && p.GetGenericPlayerValuation() * 0.5f < p.GetMinFeeThatTheClubWillAccept() * 0.7f
+            && p.GetMinFeeThatTheClubWillAccept() * 1.3f < club._financeController.GetRemainingTransferBudget(true));
+        TransferMarket.AddShortlistedPlayer(target, StaffType.Manager);
+
+        Play.Do("TransferMarketShortlist_Panel.BringIn");
+        Play.Do(Item(target) + ".Pressed", "PlayerInfo_Panel.OnClickMakeApproach");
+        Play.Do(Enumerable.Repeat("TransfersMakeOfferPopUp.DecreaseOffer", 60).ToArray());
+        TransfersMakeOfferPopUp popUp = Play.Get<TransfersMakeOfferPopUp>();
+        string offered = popUp.offerText.text;
+        Play.Do("TransfersMakeOfferPopUp.OnAccept");
+
+        Assert.NotEqual(offered, popUp.offerText.text);   // the agent's ultimatum
+        Assert.Equal(offered, Utils.GetFormattedCurrency(TransferMarket.GetLastPlayerBidAmount(target)));
+    }
+
+    [Fact]
     public void ContestedFreeAgentJoinsTheClubOfferingTheHigherWage()
     {
         Club club = Play.Hired();
@@ -226,6 +249,12 @@ public class SquadAndTransfersTests
         List<Player> found = DataManager.Instance.Players.Where(p => TransferMarket.IsShortlisted(p) && TransferMarket.GetShortlistedBy(p) == StaffType.Scout).ToList();
         Assert.NotEmpty(found);
         Assert.All(found, p => Assert.True(p.Position == PlayingPosition.CF && p.GetClub() != null && p.GetClub() != club));
+
+        // the scout's card lists the players he found
+        Staff scout = DataManager.Instance.Staff.First(s => s.ClubID == 159 && s.Position == StaffType.Scout);
+        club._staffController.Hire(scout, scout.Wage, 0);
+        Play.Do("Staff_Panel.BringIn", "Staff_Panel.OnClickStaffMember 5");
+        Assert.Equal(found.Select(p => p.PlayerName), Program.Active(typeof(ScoutedPlayerBtn)).Select(b => ((ScoutedPlayerBtn)b).playerName.text));
     }
 
     [Fact]

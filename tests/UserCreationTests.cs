@@ -81,6 +81,19 @@ public class UserCreationTests
     }
 
     [Fact]
+    public void ClothesPickedStaySelectedWhenTheirPanelOpensAgain()
+    {
+        Play.NewGame();
+        Play.Do("NewGame_Panel._inputFirstName = Alex", "NewGame_Panel._inputLastName = Morgan", "NewGame_Panel.NewGame_Pressed",
+            "CreateAvatar_Panel.BringIn", "CreateAvatar_Panel.SetAccessory 1", "ClothesOptions_Panel.BringIn", "ClothesPreview[2]._toggle = on",
+            "ClothesPreview[2].TogglePressed", "AccessoriesOptions_Panel.BringIn", "ClothesOptions_Panel.BringIn");
+
+        FieldInfo toggle = typeof(ClothesPreview).GetField("_toggle", BindingFlags.Instance | BindingFlags.NonPublic);
+        Assert.True(((UnityEngine.UI.Toggle)toggle.GetValue(Program.Active(typeof(ClothesPreview))[2])).isOn);
+        Assert.Equal(2, Find<CreateAvatar_Panel>()._avatarPreview._clothesID);
+    }
+
+    [Fact]
     public void AvatarSeedGivesBackTheSameEightIds()
     {
         Play.NewGame();

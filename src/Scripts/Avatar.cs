@@ -21,7 +21,7 @@ public class Avatar : MonoBehaviour
     public int _ageID;
     public int _facialHairID;
     public int _accessoryID;
-    private int _clothesID;
+    public int _clothesID;
 
     [SerializeField]
     private Image _head;

@@ -376,6 +376,7 @@ public class TransfersMakeOfferPopUp : BasePanel
                 else
                 if (GetActualOffer() < minFee * 0.75f)
                 {
+                    TransferMarket.PlayerTransferBidMade(player, GetActualOffer(), false, true);
                     if (GetMinUltimatumFee() <= myClub._financeController.GetRemainingTransferBudget(true))
                     {
                         SetupState(TransferOfferState.ultimatum);
@@ -384,7 +385,6 @@ public class TransfersMakeOfferPopUp : BasePanel
                     {
                         SetupState(TransferOfferState.agentRejected);
                     }
-                    TransferMarket.PlayerTransferBidMade(player, GetActualOffer(), false, true);
                 }
                 else if (GetActualOffer() < minFee)
                 {

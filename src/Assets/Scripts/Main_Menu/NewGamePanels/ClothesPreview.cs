@@ -53,7 +53,7 @@ public class ClothesPreview : MonoBehaviour
         AvatarManager.Instance.SetClothes(_clothesImage, _clothesIndex, avatar._genderID);
         UpdateColour(AvatarManager.GetSkinColor(avatar._skinColorID));
 
-        if (_clothesIndex == avatar._accessoryID)
+        if (_clothesIndex == avatar._clothesID)
             _toggle.isOn = true;
     }
 

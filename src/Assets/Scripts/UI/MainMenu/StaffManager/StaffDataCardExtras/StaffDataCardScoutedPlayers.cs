@@ -37,11 +37,11 @@ public class StaffDataCardScoutedPlayers : StaffDataCardExtraBase
     private void PopulatePlayersList()
     {
         Club club = GameManager.Instance.GetMyClub();
-        List<Player> players = club._squadController.GetPlayers();
+        List<Player> players = DataManager.Instance.Players;
 
         for (int i = 0; i < players.Count; i++)
         {
-            if (players[i].IsInjured())
+            if (TransferMarket.GetShortlistedBy(players[i]) == StaffType.Scout)
             {
                 GameObject btnObj = Instantiate(scoutedPlayerBtnPrefab);
                 ScoutedPlayerBtn scoutedPlayerBtn = btnObj.GetComponent<ScoutedPlayerBtn>();

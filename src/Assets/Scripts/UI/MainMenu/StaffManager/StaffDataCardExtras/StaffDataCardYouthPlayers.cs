@@ -37,11 +37,11 @@ public class StaffDataCardYouthPlayers : StaffDataCardExtraBase
     private void PopulatePlayersList()
     {
         Club club = GameManager.Instance.GetMyClub();
-        List<Player> players = club._squadController.GetPlayers();
+        List<Player> players = new List<Player>(YouthManager._youthPlayers);
 
         for (int i = 0; i < players.Count; i++)
         {
-            if (players[i].IsInjured())
+            if (players[i] != null)
             {
                 GameObject btnObj = Instantiate(youthPlayerBtnPrefab);
                 YouthPlayerBtn youthPlayerBtn = btnObj.GetComponent<YouthPlayerBtn>();
