@@ -130,7 +130,9 @@ public class MatchDayTests
             manager.m_panelGroups = new[] { views, main };
             foreach (FieldInfo popUp in typeof(PanelManager).GetFields().Where(f => typeof(BasePanel).IsAssignableFrom(f.FieldType)))
             {
-                ((BasePanel)popUp.GetValue(manager)).gameObject.SetActive(false);   // the Match Day scene holds none of these
+                GameObject held = ((BasePanel)popUp.GetValue(manager)).gameObject;
+                held.SetActive(false);   // this scene holds none of these: a ticker message waits in the list
+                UnityEngine.Object.Destroy(held);
                 popUp.SetValue(manager, null);
             }
             new GameObject("MatchDay_Controller").AddComponent<MatchDay_Controller>().PrematchPanel = Selection;
