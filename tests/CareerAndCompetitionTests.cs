@@ -116,7 +116,8 @@ public class CareerAndCompetitionTests
         Play.Do("TeamSelection_Panel.Autopick", "TeamSelection_Panel.Confirm", "SquadPreviewPanel.OnBeginMatch");
         if (Shown<MatchDayPrePressConference>()) Play.Do("MatchDayPrePressConference.OnPositiveResponse");
         MatchChangesPanel changes = Play.Get<MatchChangesPanel>();
-        for (int i = 0; i < 3; i++)
+        // up to three substitutions in all: the engine may have replaced an injured player in the first half
+        for (int i = 0; i < 3 - club._squadController.GetMatchDaySquad()._stats._subsMade; i++)
         {
             List<Component> markers = Program.Active(typeof(PlayerChangeMarker));
             Play.Do("MatchChangesPanel.SwitchMarkers PlayerChangeMarker[" + markers.IndexOf(changes._startingEleven[8 + i]) + "] PlayerChangeMarker["
