@@ -36,7 +36,6 @@ public class StaffDataCardScoutedPlayers : StaffDataCardExtraBase
 
     private void PopulatePlayersList()
     {
-        Club club = GameManager.Instance.GetMyClub();
         List<Player> players = DataManager.Instance.Players;
 
         for (int i = 0; i < players.Count; i++)

@@ -36,7 +36,6 @@ public class StaffDataCardYouthPlayers : StaffDataCardExtraBase
 
     private void PopulatePlayersList()
     {
-        Club club = GameManager.Instance.GetMyClub();
         List<Player> players = new List<Player>(YouthManager._youthPlayers);
 
         for (int i = 0; i < players.Count; i++)
