@@ -116,8 +116,9 @@ public class CareerAndCompetitionTests
         Play.Do("TeamSelection_Panel.Autopick", "TeamSelection_Panel.Confirm", "SquadPreviewPanel.OnBeginMatch");
         if (Shown<MatchDayPrePressConference>()) Play.Do("MatchDayPrePressConference.OnPositiveResponse");
         MatchChangesPanel changes = Play.Get<MatchChangesPanel>();
+        MatchSquad squad = club._squadController.GetMatchDaySquad();
         // up to three substitutions in all: the engine may have replaced an injured player in the first half
-        for (int i = 0; i < 3 - club._squadController.GetMatchDaySquad()._stats._subsMade; i++)
+        for (int i = 0; i < 3 - squad._stats._subsMade; i++)
         {
             List<Component> markers = Program.Active(typeof(PlayerChangeMarker));
             Play.Do("MatchChangesPanel.SwitchMarkers PlayerChangeMarker[" + markers.IndexOf(changes._startingEleven[8 + i]) + "] PlayerChangeMarker["
@@ -125,7 +126,6 @@ public class CareerAndCompetitionTests
         }
 
         // confirmed, then opened again twice with the match panel's changes button while the second half is played
-        MatchSquad squad = club._squadController.GetMatchDaySquad();
         for (int i = 0; i < 3; i++)
         {
             Program.Input("MatchChangesPanel.Confirm");
